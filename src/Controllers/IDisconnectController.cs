@@ -1,0 +1,10 @@
+namespace Controllers
+{
+    public interface IDisconnectController
+    { 
+        /// <summary>
+        /// Serves as the disconnect handler and takes no arguments.
+        /// </summary>
+        void OnDisconnect();
+    }
+}

@@ -1,0 +1,22 @@
+using Peldevio.Async;
+using System.Collections;
+using UnityEngine;
+
+namespace Peldevio.Queues
+{
+	public class QAnimation : Base
+	{
+		private Animation ani;
+		public QAnimation(Animation ani) : base(false) { this.ani = ani; }
+		public void Abort () { ani.Stop(); Finished(); }
+		/// <summary>
+		/// Completion is polled from a coroutine, because Animation has no end callback here.
+		/// </summary>
+		protected override void Execute() { ani.Play(); CoroutineStarter.Instance.Add(waitForAnimation(ani)); }
+		/// <summary>
+		/// The do-while waits at least one frame, so isPlaying is not read on the same frame as
+		/// Play.
+		/// </summary>
+		private IEnumerator waitForAnimation(Animation ani) { do { yield return null; } while (ani.isPlaying); Finished(); }
+	}
+}

@@ -1,0 +1,9 @@
+using Models;
+
+namespace Services
+{
+	public interface IBookmarkFinder
+	{
+		string UidForSticker(Sticker sticker);
+	}
+}

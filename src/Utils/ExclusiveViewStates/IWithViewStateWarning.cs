@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Utils.ExclusiveViewStates
+{
+	public interface IWithViewStateWarning
+	{
+		ViewStateWarning GetViewStateWarning ();
+	}
+}

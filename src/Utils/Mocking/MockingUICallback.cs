@@ -1,0 +1,4 @@
+namespace Utils.Mocking
+{
+	public delegate void MockingUICallback<T>(T selected);
+}

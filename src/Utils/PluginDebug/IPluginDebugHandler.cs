@@ -1,0 +1,7 @@
+namespace Utils.PluginDebug
+{
+	public interface IPluginDebugHandler
+	{
+		void ConfigureDebugMode(bool isDevelopement);
+	}
+}
