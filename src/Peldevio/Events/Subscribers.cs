@@ -42,9 +42,9 @@ namespace Peldevio.Events
         }
 
         /// <summary>
-        /// Determines if any subscribers have ben added.
+        /// Determines if no subscribers have been added.
         /// </summary>
-        public bool IsEmpty { get { return list.Count > 0; } }
+        public bool IsEmpty { get { return list.Count == 0; } }
 
         /// <summary>
         /// Triggers all subscribed subscribers with the given payload.
@@ -104,9 +104,9 @@ namespace Peldevio.Events
         }
 
         /// <summary>
-        /// Determines if any subscribers have ben added.
+        /// Determines if no subscribers have been added.
         /// </summary>
-        public bool IsEmpty { get { return list.Count > 0; } }
+        public bool IsEmpty { get { return list.Count == 0; } }
 
         /// <summary>
         /// Triggers all subscribed subscribers.

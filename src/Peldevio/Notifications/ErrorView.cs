@@ -1,4 +1,4 @@
-using Peldevio.Models;
+using Models;
 using Peldevio.UI;
 using strange.extensions.injector.api;
 using UnityEngine;

@@ -1,9 +1,9 @@
 using Account.Views.Connect.Popup;
 using Achievements.Models;
 using Peldevio.Collections;
-using Peldevio.Controllers;
+using Controllers;
 using Peldevio.Gestures;
-using Peldevio.Models;
+using Models;
 using strange.extensions.injector.api;
 
 namespace Peldevio.Notifications
@@ -74,7 +74,7 @@ namespace Peldevio.Notifications
 			beforeDisplay();
 			QuestionView view = QuestionView.CreateInstance();
 			view.CloseSignal.AddOnce(
-				delegate(bool answer) { if (answer && yesCallback != null) { yesCallback(); } else if (noCallback != null) { noCallback(); } afterDisplay(); }
+				delegate(bool answer) { if (answer) { if (yesCallback != null) { yesCallback(); } } else if (noCallback != null) { noCallback(); } afterDisplay(); }
 			);
 			view.Init(question, yesButtonLabel, noButtonLabel);
 			view.Show();

@@ -15,11 +15,11 @@ namespace Peldevio.Pooling
         protected readonly List<T> AcquiredObjects = new List<T>();
         protected readonly List<T> ReleasedObjects = new List<T>();
 
-        public Pool(Func<T> generator, Action<T> cleaner, int minimumPoolSize = 1)
+        public Pool(Func<T> generator, Action<T> cleaner, int startCapacity = 1)
         {
             generate = generator;
             clean = cleaner;
-            MinPoolSize = minimumPoolSize;
+            MinPoolSize = startCapacity;
         }
 
         public int MinPoolSize { get; private set; }

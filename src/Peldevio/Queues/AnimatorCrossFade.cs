@@ -19,7 +19,7 @@ namespace Peldevio.Queues
         public AnimatorCrossFade(
             Animator animator, 
             string target, 
-            float duration, 
+            float duration = 0.25f, 
             int layerIndex = 0,
             bool resetAnimation = false) : base(false)
         {
@@ -44,7 +44,7 @@ namespace Peldevio.Queues
                 }
                 else
                 {
-                    animator.CrossFade(target, duration);
+                    animator.CrossFade(target, duration, layerIndex);
                 }
 
                 CoroutineStarter.Instance.Add(waitForCrossFadeAndClip());

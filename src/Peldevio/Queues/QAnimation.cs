@@ -6,8 +6,8 @@ namespace Peldevio.Queues
 {
 	public class QAnimation : Base
 	{
-		private Animation ani;
-		public QAnimation(Animation ani) : base(false) { this.ani = ani; }
+		private UnityEngine.Animation ani;
+		public QAnimation(UnityEngine.Animation ani) : base(false) { this.ani = ani; }
 		public void Abort () { ani.Stop(); Finished(); }
 		/// <summary>
 		/// Completion is polled from a coroutine, because Animation has no end callback here.
@@ -17,6 +17,6 @@ namespace Peldevio.Queues
 		/// The do-while waits at least one frame, so isPlaying is not read on the same frame as
 		/// Play.
 		/// </summary>
-		private IEnumerator waitForAnimation(Animation ani) { do { yield return null; } while (ani.isPlaying); Finished(); }
+		private IEnumerator waitForAnimation(UnityEngine.Animation ani) { do { yield return null; } while (ani.isPlaying); Finished(); }
 	}
 }

@@ -52,19 +52,19 @@ namespace Peldevio.Suspending
         {
           wantsSilence = true;
           silenceCountdown = ToSilenceSeconds;
-          wantsKringler = false;
         }
+        wantsKringler = false;
       }
       else
       {
         // Re-requesting while a delay is pending keeps the original countdown and does not restart
-        // it.
+        // it. It cancels any pending silence.
         if (!wantsKringler && !ui.Kringler.activeSelf)
         {
           wantsKringler = true;
           kringlerCountdown = ToKringlerSeconds;
-          wantsSilence = false;
         }
+        wantsSilence = false;
       }
 
       // Any Show cancels a pending Hide, so a new block inside HideSeconds keeps the overlay up.

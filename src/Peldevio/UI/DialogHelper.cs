@@ -9,7 +9,7 @@ namespace Peldevio.UI
 	public static class DialogHelper
 	{
 
-		public static void Resize(RectTransform dialog, float baseHeight, VerticalLayoutGroup content)
+		public static void Resize(this RectTransform dialog, float baseHeight, VerticalLayoutGroup content)
 		{
 			// The coroutine runs on content, so it never resizes if content is disabled before the
 			// next frame.

@@ -1,4 +1,4 @@
-using Peldevio.Assets.Services;
+using Assets.Services;
 
 namespace Peldevio.I18n.Backends
 {

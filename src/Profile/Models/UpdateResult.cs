@@ -1,0 +1,9 @@
+namespace Profile.Models
+{
+	/// <summary>
+	/// The outcome of a profile update.
+	/// </summary>
+	public class UpdateResult
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Scenes.Dashboard.Views.Base.DragAndDrop
+{
+    /// <summary>
+    /// Where a dragged sticker can be dropped.
+    /// </summary>
+    public interface IDropZone
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Scenes.Dashboard.Views.VirtualAlbum.Album.Pages.Slots
+{
+    /// <summary>
+    /// The decors played when a sticker is glued into a slot.
+    /// </summary>
+    public sealed class GlueInDecorPool
+    {
+    }
+}

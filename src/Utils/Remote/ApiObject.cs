@@ -1,0 +1,18 @@
+using Peldevio.Collections;
+
+namespace Utils.Remote
+{
+    /// <summary>
+    /// The payload of a message to or from the server.
+    /// </summary>
+    public class ApiObject : Dictionary<string, object>
+    {
+        /// <summary>
+        /// A new empty payload each time, so no caller can change another's.
+        /// </summary>
+        public static ApiObject Empty
+        {
+            get { return new ApiObject(); }
+        }
+    }
+}
