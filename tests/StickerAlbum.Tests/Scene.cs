@@ -1,5 +1,10 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Threading;
+using Main;
+using Server;
+using UnityEngine.Networking;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
 using UnityEngine;
@@ -17,11 +22,41 @@ namespace StickerAlbum.Tests
         protected Scene()
         {
             Frames.Reset();
+            PlayerPrefs.DeleteAll();
+            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         }
 
         public virtual void Dispose()
         {
             Frames.Reset();
+            Server?.Dispose();
+        }
+
+        protected GameServer Server { get; private set; }
+
+        protected IInjectionBinder Binder { get { return ((MVCSContext)Context.Current).injectionBinder; } }
+
+        /// <summary>
+        /// Starts the server stand-in and the app on it, as the Player does.
+        /// </summary>
+        protected void Start()
+        {
+            Server = GameServer.Start();
+            HostMap.Set("stickeralbum.example", "127.0.0.1:" + Server.Port);
+            new GameObject("Main").AddComponent<MainContextView>();
+        }
+
+        /// <summary>
+        /// Runs frames until the condition holds, giving the network real time; fails after a while.
+        /// </summary>
+        protected static void RunUntil(Func<bool> condition)
+        {
+            for (int i = 0; i < 2000 && !condition(); i++)
+            {
+                Frames.Step();
+                Thread.Sleep(2);
+            }
+            Assert.True(condition(), "the condition was not met in time");
         }
 
         /// <summary>

@@ -7,6 +7,17 @@ namespace Utils.Remote
     /// </summary>
     public class ApiObject : Dictionary<string, object>
     {
+        public ApiObject()
+        {
+        }
+
+        /// <summary>
+        /// A payload holding the given pairs (a shallow copy).
+        /// </summary>
+        public ApiObject(System.Collections.Generic.IDictionary<string, object> data) : base(data)
+        {
+        }
+
         /// <summary>
         /// A new empty payload each time, so no caller can change another's.
         /// </summary>

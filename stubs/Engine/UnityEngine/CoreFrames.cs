@@ -41,7 +41,7 @@ namespace UnityEngine
             Time.time += StepSeconds;
             Time.unscaledTime += StepSeconds;
             Time.realtimeSinceStartup += StepSeconds;
-            while (posted.TryDequeue(out var action)) action();
+            while (posted.TryDequeue(out var action)) Guard(action);
             foreach (var b in Live()) if (!b.started) { b.started = true; Send(b, "Start"); }
             foreach (var b in Live()) if (b.started) Send(b, "Update");
             RunCoroutines(false);
@@ -56,7 +56,7 @@ namespace UnityEngine
         public static void Reset()
         {
             Resetting?.Invoke();
-            foreach (var go in roots.ToArray()) go.destroyed = true;
+            foreach (var go in roots.ToArray()) MarkDestroyed(go);
             roots.Clear();
             behaviours.Clear();
             coroutines.Clear();
@@ -65,6 +65,13 @@ namespace UnityEngine
             Resources.cache.Clear();
             Time.time = Time.unscaledTime = Time.realtimeSinceStartup = 0;
             Time.frameCount = 0;
+        }
+
+        static void MarkDestroyed(GameObject go)
+        {
+            go.destroyed = true;
+            foreach (var c in go.components) c.destroyed = true;
+            foreach (Transform child in go.transform) MarkDestroyed(child.gameObject);
         }
 
         static MonoBehaviour[] Live() { return behaviours.Where(b => !b.destroyed && b.isActiveAndEnabled).ToArray(); }
@@ -85,6 +92,13 @@ namespace UnityEngine
                 foreach (Transform child in go.transform) stack.Push(child.gameObject);
             }
             return null;
+        }
+
+        /// <summary>Runs the action; an exception is logged and the frame goes on, as in Unity.</summary>
+        internal static void Guard(Action action)
+        {
+            try { action(); }
+            catch (Exception e) { Debug.LogException(e); }
         }
 
         internal static void Send(Component c, string message)
@@ -229,7 +243,8 @@ namespace UnityEngine
             if (owner.destroyed || !owner.gameObject.activeInHierarchy) { done = true; return; }
             bool atEnd = waitingFor is WaitForEndOfFrame;
             if (atEnd != endOfFrame || (!atEnd && advancedFrame == Time.frameCount) || !Ready()) return;
-            Advance();
+            try { Advance(); }
+            catch (Exception e) { done = true; Debug.LogException(e); }
         }
 
         bool Ready()

@@ -120,6 +120,9 @@ namespace UnityEngine.Networking
             this.method = method;
         }
 
+        /// <summary>Requests sent whose answer has not been posted to the main loop yet (the Player waits for them).</summary>
+        public static int InFlight;
+
         public static UnityWebRequest Get(string url)
         {
             return new UnityWebRequest(url) { downloadHandler = new DownloadHandlerBuffer() };
@@ -157,8 +160,12 @@ namespace UnityEngine.Networking
         {
             var op = new UnityWebRequestAsyncOperation { webRequest = this };
             var headers = new Dictionary<string, string>(requestHeaders);
-            HttpResult.Fetch(url, method, headers, uploadHandler, timeout)
-                .ContinueWith(t => Frames.Post(() => Complete(t.Result, op)));
+            Interlocked.Increment(ref InFlight);
+            HttpResult.Fetch(url, method, headers, uploadHandler, timeout).ContinueWith(t =>
+            {
+                Frames.Post(() => Complete(t.Result, op));
+                Interlocked.Decrement(ref InFlight);
+            });
             return op;
         }
 

@@ -130,6 +130,6 @@ namespace Assets.Views.DownloadProgress
             Babel.CurrentLocale = Babel.CurrentLocale;
         }
 
-        private bool isLoggedIn => SessionController.Current.Login.IsLoggedIn;
+        private bool isLoggedIn => SessionController.Current != null && SessionController.Current.Login.IsLoggedIn;
     }
 }

@@ -1,0 +1,125 @@
+using Account.Controllers;
+using Account.Controllers.Tellers;
+using Account.Views.AutoLogin;
+using Account.Views.Login;
+using Account.Views.LoginNotification;
+using Account.Views.PasswordReset;
+using Assets.Services;
+using Assets.Views.DownloadProgress;
+using Controllers;
+using Controllers.Tellers;
+using Hooks;
+using Localizers;
+using Peldevio.Async;
+using Peldevio.Gestures;
+using Peldevio.Hardware;
+using Peldevio.I18n;
+using Peldevio.I18n.Backends;
+using Peldevio.Memory;
+using Peldevio.Network.Http;
+using Peldevio.Notifications;
+using Peldevio.Sections;
+using Peldevio.SelectionPopup;
+using Peldevio.Suspending;
+using Peldevio.Timing;
+using Services;
+using strange.extensions.context.api;
+using strange.extensions.context.impl;
+using UnityEngine;
+using Utils.Hooks;
+using Utils.Remote;
+using Utils.Tracking.Signals;
+
+namespace Main
+{
+    /// <summary>
+    /// The root context: binds the framework services and the app's parts, maps the sections and
+    /// starts on the main level.
+    /// </summary>
+    public class MainContext : MVCSContext
+    {
+        public MainContext(MonoBehaviour view) : base(view)
+        {
+        }
+
+        protected override void mapBindings()
+        {
+            bindFramework();
+            bindBoot();
+            bindApi();
+            bindAccount();
+
+            commandBinder.Bind(ContextEvent.START).To<StartCommand>();
+            Push.Bindings.Perform(injectionBinder, mediationBinder, commandBinder);
+
+            mapSections(injectionBinder.GetInstance<ISwitcher>());
+        }
+
+        private void bindFramework()
+        {
+            var beat = new Beat();
+            beat.Begin(1f);
+            injectionBinder.Bind<IBeat>().ToValue(beat).ToName(BeatType.BySecond);
+            injectionBinder.Bind<ISwitcher>().To<Switcher>().ToSingleton();
+            injectionBinder.Bind<INotifier>().To<Notifier>().ToSingleton();
+            injectionBinder.Bind<ISuspender>().To<Suspender>().ToSingleton();
+            injectionBinder.Bind<IBabel>().ToValue(new Babel(new ChainBackend(new StaticBackend(), new MissingBackend())));
+            injectionBinder.Bind<ISelectionPopup>().To<UnitySelectionPopup>().ToSingleton();
+            injectionBinder.Bind<ISwiping>().ToValue(Swiping.Instance);
+            injectionBinder.Bind<ICoroutineStarter>().ToValue(CoroutineStarter.Instance);
+            injectionBinder.Bind<ITiming>().To<Timing>().ToSingleton();
+            injectionBinder.Bind<IMemoryManager>().To<MemoryManager>().ToSingleton();
+            injectionBinder.Bind<IDeviceService>().To<UnityDeviceService>().ToSingleton();
+            injectionBinder.Bind<ITimeService>().To<UnityTimeService>().ToSingleton();
+            injectionBinder.Bind<IRequestPerformerFactory>().To<UnityRequestPerformerFactory>().ToSingleton();
+            injectionBinder.Bind<IClient>().ToValue(new Client(new UnityRequestPerformerFactory().Build()));
+            injectionBinder.Bind<ITrackingSignals>().To<TrackingSignals>().ToSingleton();
+            injectionBinder.Bind<ITracker>().To<Tracker>().ToSingleton();
+            injectionBinder.Bind<IErrorLocalizer>().To<ErrorLocalizer>().ToSingleton();
+        }
+
+        private void bindApi()
+        {
+            injectionBinder.Bind<IApi>().To<Api>().ToSingleton();
+            injectionBinder.Bind<IMobileApi>().To<MobileApi>().ToSingleton();
+        }
+
+        private void bindBoot()
+        {
+            injectionBinder.Bind<Models.Boot.Config>().ToValue(new Models.Boot.Config());
+            injectionBinder.Bind<IBootConfigController>().To<BootConfigController>().ToSingleton();
+            injectionBinder.Bind<IBootConfigTeller>().To<BootConfigTeller>().ToSingleton();
+            injectionBinder.Bind<ILevelLoader>().To<LevelLoader>().ToSingleton();
+            injectionBinder.Bind<ISessionController>().To<SessionController>().ToSingleton();
+            injectionBinder.Bind<ILocationResolver>().To<UnityLocationResolver>().ToSingleton();
+            injectionBinder.Bind<IFileDownloader>().To<UnityFileDownloader>().ToSingleton();
+            injectionBinder.Bind<PrebundledAssetsResolver>().ToSingleton();
+            injectionBinder.Bind<IAssetLoader>().To<UnityAssetLoader>().ToSingleton();
+            injectionBinder.Bind<IAssetManager>().To<AssetManager>().ToSingleton();
+            mediationBinder.Bind<DownloadProgressView>().To<DownloadProgressMediator>();
+        }
+
+        private void bindAccount()
+        {
+            injectionBinder.Bind<ISessionTeller>().To<SessionTeller>().ToSingleton();
+            injectionBinder.Bind<ILoginController>().To<LoginController>().ToSingleton();
+            injectionBinder.Bind<IRememberMeController>().To<RememberMeController>().ToSingleton();
+            injectionBinder.Bind<IPasswordResetController>().To<PasswordResetController>().ToSingleton();
+            injectionBinder.Bind<IDisconnectController>().To<DisconnectController>().ToSingleton();
+            injectionBinder.Bind<IHook>().To<Hook>().ToSingleton().ToName(HookMoment.PostLogin);
+            mediationBinder.Bind<AutoLoginView>().To<AutoLoginMediator>();
+            mediationBinder.Bind<LoginView>().To<LoginMediator>();
+            mediationBinder.Bind<PasswordResetView>().To<PasswordResetMediator>();
+            mediationBinder.Bind<LoginNotificationView>().To<LoginNotificationMediator>();
+        }
+
+        private static void mapSections(ISwitcher switcher)
+        {
+            switcher.Map(Screens.Assets.Download, "Assets/Section - Download", typeof(DownloadProgressView));
+            switcher.Map(Screens.Account.AutoLogin, "Account/Section - AutoLogin", typeof(AutoLoginView));
+            switcher.Map(Screens.Account.Login, "Account/Section - Login", typeof(LoginView));
+            switcher.Map(Screens.Account.PasswordReset, "Account/Section - PasswordReset", typeof(PasswordResetView));
+            switcher.Map(Screens.Account.LoginNotification, "Account/Section - LoginNotification", typeof(LoginNotificationView));
+        }
+    }
+}

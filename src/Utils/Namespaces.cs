@@ -1,0 +1,3 @@
+// Namespaces that files import but from which they use nothing; declared so the imports resolve.
+namespace Utils.Screens { }
+namespace Utils.Extensions { }
