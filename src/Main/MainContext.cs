@@ -63,7 +63,8 @@ namespace Main
             injectionBinder.Bind<ISwitcher>().To<Switcher>().ToSingleton();
             injectionBinder.Bind<INotifier>().To<Notifier>().ToSingleton();
             injectionBinder.Bind<ISuspender>().To<Suspender>().ToSingleton();
-            injectionBinder.Bind<IBabel>().ToValue(new Babel(new ChainBackend(new StaticBackend(), new MissingBackend())));
+            // Setting the backend loads the texts of the current locale into it.
+            injectionBinder.Bind<IBabel>().ToValue(new Babel { Backend = new ChainBackend(new StaticBackend(), new MissingBackend()) });
             injectionBinder.Bind<ISelectionPopup>().To<UnitySelectionPopup>().ToSingleton();
             injectionBinder.Bind<ISwiping>().ToValue(Swiping.Instance);
             injectionBinder.Bind<ICoroutineStarter>().ToValue(CoroutineStarter.Instance);

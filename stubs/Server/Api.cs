@@ -77,7 +77,7 @@ namespace Server
             return Json(200, new Dictionary<string, object> { { "poll_interval", PollSeconds }, { "messages", Drain(session) } });
         }
 
-        /// <summary>POST /api/mobile/NAME with the session in X-Session: the handler's answer.</summary>
+        /// <summary>POST /api/mobile/NAME with the session, if any, in X-Session: the handler's answer.</summary>
         private Reply Mobile(HttpListenerRequest request, string name)
         {
             Func<Session, JsonObject, object> handler;
@@ -85,10 +85,11 @@ namespace Server
             {
                 return Json(404, Unknown(name));
             }
+            // A call before init, such as the login, has a session of its own.
             Session session;
             if (!sessions.TryGetValue(request.Headers["X-Session"] ?? "", out session))
             {
-                return Json(401, new Dictionary<string, object> { { "error", "unknown session" } });
+                session = new Session();
             }
             return Json(200, handler(session, Body(request)) ?? new Dictionary<string, object>());
         }

@@ -14,13 +14,16 @@ namespace Server
     /// <summary>
     /// What the server holds; tests may read and seed it.
     /// </summary>
-    public sealed class State
+    public sealed partial class State
     {
         /// <summary>When set, the boot config carries a game_over section.</summary>
         public GameOver GameOver;
 
         /// <summary>When true, GET /boot answers 500.</summary>
         public bool BootBroken;
+
+        /// <summary>When true, GET /manifest.json answers 500.</summary>
+        public bool AssetsBroken;
     }
 
     public sealed class GameOver
@@ -71,6 +74,7 @@ namespace Server
                 assets[name] = File.ReadAllBytes(file);
                 versions[name] = Convert.ToHexString(SHA256.HashData(assets[name])).Substring(0, 8).ToLowerInvariant();
             }
+            AccountHandlers();
         }
 
         /// <summary>Starts listening on 127.0.0.1 (port 0: a free port) and returns.</summary>
@@ -223,6 +227,10 @@ namespace Server
 
         private Reply Manifest(HttpListenerRequest request)
         {
+            if (State.AssetsBroken)
+            {
+                return Json(500, new Dictionary<string, object> { { "error", "assets unavailable" } });
+            }
             var files = versions.OrderBy(v => v.Key).ToDictionary(v => v.Key, v => (object)v.Value);
             return Json(200, new Dictionary<string, object> { { "files", files } });
         }

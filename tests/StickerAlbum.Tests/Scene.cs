@@ -22,6 +22,8 @@ namespace StickerAlbum.Tests
         protected Scene()
         {
             Frames.Reset();
+            // Each test is a new run of the app, whose statics start empty.
+            typeof(Assets.Views.DownloadProgress.DownloadProgressMediator).GetField("_assetI18NBackend", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             PlayerPrefs.DeleteAll();
             Application.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         }
@@ -39,11 +41,49 @@ namespace StickerAlbum.Tests
         /// <summary>
         /// Starts the server stand-in and the app on it, as the Player does.
         /// </summary>
-        protected void Start()
+        protected void Start(Action<State> seed = null)
         {
             Server = GameServer.Start();
+            seed?.Invoke(Server.State);
             HostMap.Set("stickeralbum.example", "127.0.0.1:" + Server.Port);
             new GameObject("Main").AddComponent<MainContextView>();
+        }
+
+        /// <summary>
+        /// Quits the app and starts it again on the same server; the player preferences stay.
+        /// </summary>
+        protected void Restart()
+        {
+            Frames.Reset();
+            new GameObject("Main").AddComponent<MainContextView>();
+        }
+
+        /// <summary>
+        /// Starts the app and logs in with the server's account, up to the dashboard level.
+        /// </summary>
+        protected void Login(string name = "alice", string password = "secret")
+        {
+            RunUntil(() => Find("LoginButton") != null);
+            Type("LoginInput", name);
+            Type("PasswordInput", password);
+            Tap("LoginButton");
+        }
+
+        protected static void Tap(string name)
+        {
+            UnityEngine.EventSystems.PointerInput.Click(Find(name));
+            Frames.Step();
+        }
+
+        protected static void Type(string name, string text)
+        {
+            Find(name).GetComponent<TMPro.TMP_InputField>().text = text;
+        }
+
+        protected static string Text(string name)
+        {
+            var found = Find(name);
+            return found == null ? null : found.GetComponent<TMPro.TMP_Text>().text;
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using Assets.Models;
 using Assets.Services;
 using Peldevio.Sections;
-using Services;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +22,28 @@ namespace StickerAlbum.Tests
             Assert.Equal(DownloadState.Finish, assets.Info.State);
             Assert.Equal(1f, shown);
             Assert.True(assets.IsAvailable(AssetType.Babel, "en.json"));
+        }
+
+        [Fact]
+        public void AFailedBootConfigShowsTheCommunicationErrorAndRetries()
+        {
+            Start(state => state.BootBroken = true);
+
+            RunUntil(() => Text("MessageLabel") != null);
+            Assert.Equal("The server can't be reached. Please try again.", Text("MessageLabel"));
+
+            Server.State.BootBroken = false;
+            Tap("OkButton");
+            RunUntil(() => Find("LoginButton") != null);
+        }
+
+        [Fact]
+        public void AFailedDownloadShowsTheDownloadFailure()
+        {
+            Start(state => state.AssetsBroken = true);
+
+            RunUntil(() => Text("MessageLabel") != null);
+            Assert.Equal("The download failed. Please try again.", Text("MessageLabel"));
         }
     }
 }
