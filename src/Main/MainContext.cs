@@ -48,9 +48,12 @@ namespace Main
             bindBoot();
             bindApi();
             bindAccount();
+            bindCodes();
+            bindDashboard();
 
             commandBinder.Bind(ContextEvent.START).To<StartCommand>();
             Push.Bindings.Perform(injectionBinder, mediationBinder, commandBinder);
+            Challenges.Bindings.Perform(injectionBinder, mediationBinder, commandBinder);
 
             mapSections(injectionBinder.GetInstance<ISwitcher>());
         }
@@ -112,6 +115,58 @@ namespace Main
             mediationBinder.Bind<LoginView>().To<LoginMediator>();
             mediationBinder.Bind<PasswordResetView>().To<PasswordResetMediator>();
             mediationBinder.Bind<LoginNotificationView>().To<LoginNotificationMediator>();
+        }
+
+        private void bindCodes()
+        {
+            injectionBinder.Bind<IPackUnlocker>().To<PackUnlocker>().ToSingleton();
+            injectionBinder.Bind<IScannerService>().To<ScannerService>().ToSingleton();
+            injectionBinder.Bind<Utils.IApplicationSignals>().ToValue(new GameObject("ApplicationSignals").AddComponent<Utils.ApplicationSignals>());
+            injectionBinder.Bind<IUnlockSelectLocalizer>().To<UnlockSelectLocalizer>().ToSingleton();
+            injectionBinder.Bind<Scenes.Dashboard.Views.UnlockSelect.UnlockSelectSignals>().ToSingleton();
+            injectionBinder.Bind<Scenes.Dashboard.Views.UnlockSelect.IEntry>().To<Scenes.Dashboard.Views.UnlockSelect.MobileEntry>().ToSingleton();
+            injectionBinder.Bind<Scenes.Dashboard.Views.VirtualMagicCube.VirtualMagicCubeSignals>().ToSingleton();
+            injectionBinder.Bind<Scenes.Dashboard.Views.VirtualMagicCube.IEntry>().To<Scenes.Dashboard.Views.VirtualMagicCube.AppEntry>().ToSingleton();
+            mediationBinder.Bind<Scenes.Dashboard.Views.UnlockSelect.UnlockSelectView>().To<Scenes.Dashboard.Views.UnlockSelect.UnlockSelectMediator>();
+            mediationBinder.Bind<Scenes.Dashboard.Views.VirtualMagicCube.VirtualMagicCubeView>().To<Scenes.Dashboard.Views.VirtualMagicCube.VirtualMagicCubeMediator>();
+            mediationBinder.Bind<Scenes.Dashboard.Views.VirtualMagicCube.EnterCode.EnterCodeView>().To<Scenes.Dashboard.Views.VirtualMagicCube.EnterCode.EnterCodeMediator>().ToAbstraction<Scenes.Dashboard.Views.VirtualMagicCube.EnterCode.IEnterCodeView>();
+            mediationBinder.Bind<Scenes.Dashboard.Views.VirtualMagicCube.EnterCode.PreenteredCodeView>().To<Scenes.Dashboard.Views.VirtualMagicCube.EnterCode.EnterCodeMediator>().ToAbstraction<Scenes.Dashboard.Views.VirtualMagicCube.EnterCode.IEnterCodeView>();
+            mediationBinder.Bind<Scenes.Dashboard.Views.VirtualMagicCube.ScanCode.ScanCodeView>().To<Scenes.Dashboard.Views.VirtualMagicCube.ScanCode.ScanCodeMediator>();
+            var switcher = injectionBinder.GetInstance<ISwitcher>();
+            switcher.Map(Screens.Dashboard.UnlockSelect, "Dashboard/Section - UnlockSelect", typeof(Scenes.Dashboard.Views.UnlockSelect.UnlockSelectView));
+            switcher.Map(Screens.Dashboard.VirtualMagicCube, "Dashboard/Section - VirtualMagicCube", typeof(Scenes.Dashboard.Views.VirtualMagicCube.VirtualMagicCubeView));
+        }
+
+        private void bindDashboard()
+        {
+            injectionBinder.Bind<Scenes.Dashboard.Views.MainSignals>().ToSingleton();
+            injectionBinder.Bind<IStickerRepository>().To<StickerRepository>().ToSingleton();
+            injectionBinder.Bind<IStackController>().To<StackController>().ToSingleton();
+            injectionBinder.Bind<PackController>().ToSingleton();
+            injectionBinder.Bind<Controllers.Api.DailyPacksController>().ToSingleton();
+            injectionBinder.Bind<IGameConfigController>().To<GameConfigController>().ToSingleton();
+            injectionBinder.Bind<IOwnUserInfoController>().To<OwnUserInfoController>().ToSingleton();
+            injectionBinder.Bind<Services.Code.IOpenUrlCodeService>().To<Services.Code.OpenUrlCodeService>().ToSingleton();
+            injectionBinder.Bind<Services.Code.IRedeemedCodesServices>().To<Services.Code.RedeemedCodesServices>().ToSingleton();
+            injectionBinder.Bind<IPrefilledCodeController>().To<PrefilledCodeController>().ToSingleton();
+            injectionBinder.Bind<Swap.Controllers.SwapController>().ToSingleton();
+            injectionBinder.Bind<Scenes.Dashboard.Services.IGuestRestrictor>().To<Scenes.Dashboard.Services.GuestRestrictor>().ToSingleton();
+            injectionBinder.Bind<Utils.CameraHelper.ICameraMan>().To<Utils.CameraHelper.CameraMan>().ToSingleton();
+            injectionBinder.Bind<WebViews.IEntry>().To<WebViews.AppEntry>().ToSingleton();
+            injectionBinder.Bind<CollectorsTeam.IEntry>().To<CollectorsTeam.AppEntry>().ToSingleton();
+            mediationBinder.Bind<Scenes.Dashboard.Views.MainView>().To<Scenes.Dashboard.Views.MainMediator>();
+            mediationBinder.Bind<Scenes.Dashboard.Views.Main.NavigationView>().To<Scenes.Dashboard.Views.Main.NavigationMediator>();
+            mediationBinder.Bind<Scenes.Dashboard.Views.Main.PacksView>().To<Scenes.Dashboard.Views.Main.PacksMediator>();
+            mediationBinder.Bind<Scenes.Dashboard.Views.Main.TempStackView>().To<Scenes.Dashboard.Views.Main.TempStackMediator>();
+            mediationBinder.Bind<Scenes.Dashboard.Views.Main.SwapStackView>().To<Scenes.Dashboard.Views.Main.SwapStackMediator>();
+            mediationBinder.Bind<Scenes.Dashboard.Views.Main.DailyPacksView>().To<Scenes.Dashboard.Views.Main.DailyPacksMediator>();
+            mediationBinder.Bind<Scenes.Dashboard.Views.Main.PrefillCodeView>().To<Scenes.Dashboard.Views.Main.PrefillCodeMediator>();
+            // Made now, so they hear the state the server sends as soon as the API connects.
+            injectionBinder.GetInstance<IStackController>();
+            injectionBinder.GetInstance<PackController>();
+            injectionBinder.GetInstance<IGameConfigController>();
+            injectionBinder.GetInstance<IOwnUserInfoController>();
+            injectionBinder.GetInstance<ISwitcher>().Map(Screens.Dashboard.Main, "Dashboard/Section - Main", typeof(Scenes.Dashboard.Views.MainView)).AsRoot();
         }
 
         private static void mapSections(ISwitcher switcher)

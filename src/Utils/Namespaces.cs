@@ -1,3 +1,4 @@
 // Namespaces that files import but from which they use nothing; declared so the imports resolve.
 namespace Utils.Screens { }
 namespace Utils.Extensions { }
+namespace UiSignals { }

@@ -111,8 +111,7 @@ static class Player
                 if (!Vuforia.CameraFeed.See(Unquote(rest))) Console.WriteLine("scan: the camera is not scanning");
                 break;
             case "qr":
-                // src has no IScannerService implementation and the engine no QR plug-in hook.
-                Console.WriteLine("qr: no scanner open");
+                if (!QRScanner.Read(Unquote(rest))) Console.WriteLine("qr: no scanner open");
                 break;
             case "wait":
                 float seconds;

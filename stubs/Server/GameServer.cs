@@ -75,6 +75,9 @@ namespace Server
                 versions[name] = Convert.ToHexString(SHA256.HashData(assets[name])).Substring(0, 8).ToLowerInvariant();
             }
             AccountHandlers();
+            DashboardHandlers();
+            ChallengeHandlers();
+            CodeHandlers();
         }
 
         /// <summary>Starts listening on 127.0.0.1 (port 0: a free port) and returns.</summary>

@@ -30,18 +30,19 @@ namespace Peldevio.Sections
 
         public void To(string target, object data = null)
         {
-            run(() => { history.Add(target, data); return target; });
+            run(() => { map.Get(target); history.Add(target, data); return target; });
         }
 
         public void RootAndTo(string target, object data = null, object rootData = null)
         {
-            run(() => { history.ResetTo(map.Root.Name, rootData); history.Add(target, data); return target; });
+            run(() => { map.Get(target); history.ResetTo(map.Root.Name, rootData); history.Add(target, data); return target; });
         }
 
         public void ForgetAndTo(string target, object data = null)
         {
             run(() =>
             {
+                map.Get(target);
                 if (!history.IsEmpty) history.Pop();
                 history.Add(target, data);
                 return target;
@@ -83,9 +84,10 @@ namespace Peldevio.Sections
             }
             var target = step();
             if (target == null) return;
+            // An unmapped key throws before the history or the switcher's state change.
+            var to = map.Get(target);
             switching = true;
             var from = Current;
-            var to = map.Get(target);
             var data = history.Peek().Data;
             var script = Q.Script(Q.Delegation(() => Signals.ToStart.Dispatch(target)));
             if (from != null)

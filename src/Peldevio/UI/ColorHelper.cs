@@ -99,7 +99,7 @@ namespace Peldevio.UI
 		/// <param name="baseColor">The color to adjust.</param>
 		/// <param name="alpha">The new alpha value to set.</param>
 		/// <returns>A new color instance with changed alpha value.</returns>
-		public static Color SetAlpha(Color baseColor, float alpha)
+		public static Color SetAlpha(this Color baseColor, float alpha)
 		{
 			return new Color(baseColor.r, baseColor.g, baseColor.b, alpha);
 		}

@@ -31,7 +31,7 @@ namespace Peldevio.UI
             return child;
         }
 
-        public static void Destroy(GameObject gameObject)
+        public static void Destroy(this GameObject gameObject)
         {
             UnityEngine.Object.Destroy(gameObject);
         }

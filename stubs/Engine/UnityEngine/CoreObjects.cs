@@ -63,7 +63,7 @@ namespace UnityEngine
         {
             for (var t = from.GetType(); t != null && t != stop; t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsInitOnly && IsData(f.FieldType) && (t.Assembly == typeof(Object).Assembly || f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
+                    if (!f.IsInitOnly && !f.IsNotSerialized && IsData(f.FieldType) && (t.Assembly == typeof(Object).Assembly || f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
                         f.SetValue(to, Remap(f.GetValue(from), remap));
         }
 
@@ -174,9 +174,11 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
 
+        /// <summary>On a placeholder, a concrete component found nowhere below is added to it, as GetComponent does.</summary>
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
-            return GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+            var found = GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+            return found == null && IsPlaceholder ? GetComponent<T>() : found;
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -223,10 +225,12 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 
+        /// <summary>A tagged scene object stands in as a UI root too, so it carries a Canvas.</summary>
         static GameObject Fresh(string tag)
         {
             var go = Placeholder(tag, null, false);
             go.tag = tag;
+            go.AddComponent<Canvas>();
             return go;
         }
 

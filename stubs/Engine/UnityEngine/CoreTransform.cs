@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's Transform and RectTransform (engine not available here): the hierarchy,
 // positions as translation and scale, and rectangles for the geometry checks of pointer input.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -8,7 +9,7 @@ namespace UnityEngine
     public class Transform : Component, IEnumerable
     {
         internal readonly List<Transform> children = new List<Transform>();
-        Transform parentValue;
+        [NonSerialized] Transform parentValue;
 
         public Vector3 localPosition { get; set; }
         public Quaternion localRotation { get; set; } = Quaternion.identity;

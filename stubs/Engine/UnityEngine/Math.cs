@@ -311,9 +311,12 @@ namespace UnityEngine
     {
         public static float Abs(float f) { return Math.Abs(f); }
         public static int Abs(int i) { return Math.Abs(i); }
-        public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
-        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-        public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
+        public static int CeilToInt(float f) { return ToInt(Math.Ceiling(f)); }
+        public static int FloorToInt(float f) { return ToInt(Math.Floor(f)); }
+        public static int RoundToInt(float f) { return ToInt(Math.Round(f, MidpointRounding.ToEven)); }
+
+        /// <summary>As Unity's Mono runtime converts: a value out of int range, infinite or NaN gives int.MinValue.</summary>
+        static int ToInt(double d) { return d >= int.MinValue && d <= int.MaxValue ? (int)d : int.MinValue; }
         public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
         public static float Max(float a, float b) { return a > b ? a : b; }
         public static int Max(int a, int b) { return a > b ? a : b; }

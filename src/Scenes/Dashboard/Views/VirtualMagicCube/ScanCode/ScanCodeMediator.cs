@@ -81,8 +81,11 @@ namespace Scenes.Dashboard.Views.VirtualMagicCube.ScanCode
       {
         Scanner.Cleanup();
         ApplicationSignals.ActivateFor(this);
-        // Closing the scanner redeems whatever code is shown, without a second tap.
-        onRedeem();
+        // Closing the scanner redeems the code shown, if any, without a second tap.
+        if (!string.IsNullOrEmpty(View.Code))
+        {
+          onRedeem();
+        }
       }
     }
   }

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Behaviours
+{
+	/// <summary>
+	/// The image of a sticker lying on a pile.
+	/// </summary>
+	public class UnityUIStickerImage : MonoBehaviour
+	{
+	}
+}

@@ -1,0 +1,16 @@
+using Models;
+using Peldevio.Collections;
+
+namespace Swap.Models
+{
+	/// <summary>
+	/// A swap another collector made with the user: the sticker ids each side gives.
+	/// </summary>
+	public class SwapInfo
+	{
+		public List<long> given;
+		public List<long> received;
+		public UserInfo myself;
+		public UserInfo trading_partner;
+	}
+}
