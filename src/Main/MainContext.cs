@@ -50,10 +50,14 @@ namespace Main
             bindAccount();
             bindCodes();
             bindDashboard();
+            bindOpenPack();
+            bindStacks();
+            bindSwaps();
 
             commandBinder.Bind(ContextEvent.START).To<StartCommand>();
             Push.Bindings.Perform(injectionBinder, mediationBinder, commandBinder);
             Challenges.Bindings.Perform(injectionBinder, mediationBinder, commandBinder);
+            Scanner.Bindings.Perform(injectionBinder, mediationBinder, commandBinder);
 
             mapSections(injectionBinder.GetInstance<ISwitcher>());
         }
@@ -167,6 +171,30 @@ namespace Main
             injectionBinder.GetInstance<IGameConfigController>();
             injectionBinder.GetInstance<IOwnUserInfoController>();
             injectionBinder.GetInstance<ISwitcher>().Map(Screens.Dashboard.Main, "Dashboard/Section - Main", typeof(Scenes.Dashboard.Views.MainView)).AsRoot();
+        }
+
+        private void bindOpenPack()
+        {
+            mediationBinder.Bind<Scenes.Dashboard.Views.OpenPack.OpenPackView>().To<Scenes.Dashboard.Views.OpenPack.OpenPackMediator>();
+            injectionBinder.GetInstance<ISwitcher>().Map(Screens.Dashboard.OpenPack, "Dashboard/Section - OpenPack", typeof(Scenes.Dashboard.Views.OpenPack.OpenPackView));
+        }
+
+        private void bindStacks()
+        {
+            injectionBinder.Bind<IBookmarkFinder>().To<BookmarkFinder>().ToSingleton();
+            mediationBinder.Bind<Scenes.Dashboard.Views.StacksView>().To<Scenes.Dashboard.Views.StacksMediator>();
+            injectionBinder.GetInstance<ISwitcher>().Map(Screens.Dashboard.Stacks, "Dashboard/Section - Stacks", typeof(Scenes.Dashboard.Views.StacksView));
+        }
+
+        private void bindSwaps()
+        {
+            injectionBinder.Bind<Swap.Views.ExecuteSwap.ExecuteSwapSignals>().ToSingleton();
+            injectionBinder.Bind<Social.Services.Share.INativeShare>().To<Social.Services.Share.UnityNativeShare>().ToSingleton();
+            injectionBinder.Bind<Social.Services.Share.ISharingService>().To<Social.Services.Share.SharingService>().ToSingleton();
+            mediationBinder.Bind<Swap.Views.ExecuteSwap.ExecuteSwapView>().To<Swap.Views.ExecuteSwap.ExecuteSwapMediator>();
+            // Made now, so it hears the received swaps the server sends as soon as the API connects.
+            injectionBinder.GetInstance<Swap.Controllers.SwapController>();
+            injectionBinder.GetInstance<ISwitcher>().Map(Screens.Swap.ExecuteSwap, "Swap/Section - ExecuteSwap", typeof(Swap.Views.ExecuteSwap.ExecuteSwapView));
         }
 
         private static void mapSections(ISwitcher switcher)

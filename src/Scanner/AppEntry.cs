@@ -32,9 +32,9 @@ namespace Scanner
 			Switcher.To (Screens.Scanner.ObjectScanner, new ObjectScannerPayload (ScanMode.CokeProducts, ScanContext.CokeProducts));
 		}
 
-		public void EnterForPaniniCovers ()
+		public void EnterForEldalixCovers ()
 		{
-			Switcher.To (Screens.Scanner.ObjectScanner, new ObjectScannerPayload (ScanMode.PaniniCovers, ScanContext.PaniniCovers));
+			Switcher.To (Screens.Scanner.ObjectScanner, new ObjectScannerPayload (ScanMode.EldalixCovers, ScanContext.EldalixCovers));
 		}
 	}
 }

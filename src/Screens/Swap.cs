@@ -1,5 +1,3 @@
-using Utils.Views;
-
 namespace Screens
 {
 	/// <summary>

@@ -211,6 +211,8 @@ static class Player
         if (urlsShown > urls.Count) urlsShown = 0;
         foreach (var url in urls.Skip(urlsShown)) Console.WriteLine("open url: " + url);
         urlsShown = urls.Count;
+        NativeShare.Shared.ForEach(text => Console.WriteLine("share: " + text));
+        NativeShare.Shared.Clear();
         Console.WriteLine("---");
     }
 

@@ -38,7 +38,7 @@ namespace Server
     {
         private void DashboardHandlers()
         {
-            // On connect: the user info and the game config are pushed; the answer is the stacks, the album and the packs.
+            // On connect: the user info, the game config and the received swaps are pushed; the answer is the stacks, the album and the packs.
             Handlers["init"] = (session, data) =>
             {
                 var account = AccountOf(session);
@@ -46,6 +46,7 @@ namespace Server
                 var collection = State.CollectionOf(account);
                 session.Push("own_user_info", UserInfo(account));
                 session.Push("game_config", GameConfig());
+                session.Push("received_swaps", ReceivedSwaps(account));
                 return new Dictionary<string, object> { { "temp", collection.Temp }, { "swap", collection.Swap }, { "album", collection.Album }, { "packs", collection.Packs } };
             };
             Handlers["game_config"] = (session, data) => GameConfig();
@@ -86,6 +87,7 @@ namespace Server
             {
                 { "link_prizes", new Dictionary<string, object> { { "payload", State.PrizesUrl } } },
                 { "scan_contexts", State.ScanContexts },
+                { "fansticker", new Dictionary<string, object> { { "after_num_swaps", State.SwapsPerBonus } } },
             };
         }
     }

@@ -75,6 +75,10 @@ namespace Server
                 versions[name] = Convert.ToHexString(SHA256.HashData(assets[name])).Substring(0, 8).ToLowerInvariant();
             }
             AccountHandlers();
+            SwapHandlers();
+            StackHandlers();
+            OpenPackHandlers();
+            ScannerHandlers();
             DashboardHandlers();
             ChallengeHandlers();
             CodeHandlers();

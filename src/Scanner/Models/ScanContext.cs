@@ -11,7 +11,7 @@ namespace Scanner.Models
 		public static readonly ScanContext CokeCans = new ScanContext ("coke_cans");
 		public static readonly ScanContext LocalStickers = new ScanContext ("local_stickers");
 		public static readonly ScanContext CokeProducts = new ScanContext ("coke_products");
-		public static readonly ScanContext PaniniCovers = new ScanContext ("panini_covers");
+		public static readonly ScanContext EldalixCovers = new ScanContext ("eldalix_covers");
 
 		private ScanContext (string name)
 		{

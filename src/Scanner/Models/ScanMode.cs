@@ -8,7 +8,7 @@ namespace Scanner.Models
 		public static readonly ScanMode CokeCans = new ScanMode ("coke_cans", false);
 		public static readonly ScanMode LocalStickers = new ScanMode ("local_stickers", false);
 		public static readonly ScanMode CokeProducts = new ScanMode ("coke_products", true);
-		public static readonly ScanMode PaniniCovers = new ScanMode ("panini_covers", false);
+		public static readonly ScanMode EldalixCovers = new ScanMode ("eldalix_covers", false);
 
 		private ScanMode (string name, bool is3D)
 		{

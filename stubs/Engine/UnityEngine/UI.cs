@@ -107,9 +107,13 @@ namespace UnityEngine.UI
         public void AddTriangle(int idx0, int idx1, int idx2) { }
     }
 
-    public class Selectable : UIBehaviour
+    /// <summary>Takes the pointer's press and release itself, so its click is not lost to a parent that handles them.</summary>
+    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler
     {
         public bool interactable = true;
+
+        public virtual void OnPointerDown(PointerEventData eventData) { }
+        public virtual void OnPointerUp(PointerEventData eventData) { }
 
         /// <summary>Interactable itself and not turned off by a CanvasGroup above it.</summary>
         public bool IsInteractable() { return interactable && CanvasGroup.Allows(gameObject, g => g.interactable); }

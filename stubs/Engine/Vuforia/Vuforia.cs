@@ -91,6 +91,47 @@ namespace Vuforia
         public StateManager GetStateManager() { return stateManager; }
     }
 
+    /// <summary>The AR camera, off until enabled; Vuforia reports its start on the first frame it runs enabled.</summary>
+    public class VuforiaBehaviour : MonoBehaviour
+    {
+        static VuforiaBehaviour instance;
+        bool running;
+
+        public static VuforiaBehaviour Instance
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    instance = new GameObject("ARCamera").AddComponent<VuforiaBehaviour>();
+                    instance.enabled = false;
+                }
+                return instance;
+            }
+        }
+
+        void Update()
+        {
+            if (running) return;
+            running = true;
+            VuforiaARController.Instance.started?.Invoke();
+        }
+
+        void OnDisable() { running = false; }
+    }
+
+    public class VuforiaARController
+    {
+        static VuforiaARController instance;
+        internal System.Action started;
+
+        static VuforiaARController() { Frames.Resetting += () => instance = null; }
+
+        public static VuforiaARController Instance { get { return instance ?? (instance = new VuforiaARController()); } }
+        public void RegisterVuforiaStartedCallback(System.Action callback) { started += callback; }
+        public void UnregisterVuforiaStartedCallback(System.Action callback) { started -= callback; }
+    }
+
     public class CameraDevice
     {
         public static CameraDevice Instance { get; } = new CameraDevice();

@@ -1,6 +1,5 @@
 using Achievements.Models;
 using Challenges.Models;
-using Services.Invitations.Models;
 using Models;
 using Swap.Models;
 using Peldevio;

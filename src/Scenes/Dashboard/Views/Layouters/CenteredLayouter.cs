@@ -6,6 +6,10 @@ namespace Scenes.Dashboard.Views.Layouters
 	public sealed class CenteredLayouterMapping : ViewMapping
 	{
 		public float Spacing = 120f;
+		/// <summary>
+		/// Delay between one sticker's animation and the next's.
+		/// </summary>
+		public float TimeBetweenCardsAddition = 0.1f;
 	}
 
 	/// <summary>

@@ -4,8 +4,8 @@ using Peldevio.Sections;
 namespace Scenes.Dashboard.Views.UnlockSelect {
 
     /// <summary>
-    /// Each option opens what its name says. The scan contexts lead to the object scanner, whose
-    /// entry is not in the build yet, so they do nothing for now.
+    /// Each option opens what its name says: the codes the magic cube, the scan contexts the object
+    /// scanner.
     /// </summary>
     public class UnlockSelectMediator : SectionMediator {
 
@@ -15,6 +15,8 @@ namespace Scenes.Dashboard.Views.UnlockSelect {
         public UnlockSelectSignals Signals { get; set; }
         [Inject]
         public VirtualMagicCube.IEntry MagicCubeEntry { get; set; }
+        [Inject]
+        public Scanner.IEntry ScannerEntry { get; set; }
 
         public override ISectionView SectionView => View;
 
@@ -30,6 +32,14 @@ namespace Scenes.Dashboard.Views.UnlockSelect {
                 MagicCubeEntry.EnterForEnterCode();
             } else if (option == UnlockSelectInfo.Option.QrCode) {
                 MagicCubeEntry.EnterForScanCode();
+            } else if (option == UnlockSelectInfo.Option.LocalStickers) {
+                ScannerEntry.EnterForLocalStickers();
+            } else if (option == UnlockSelectInfo.Option.CokeCans) {
+                ScannerEntry.EnterForCokeCans();
+            } else if (option == UnlockSelectInfo.Option.CokeProducts) {
+                ScannerEntry.EnterForCokeProducts();
+            } else if (option == UnlockSelectInfo.Option.EldalixCovers) {
+                ScannerEntry.EnterForEldalixCovers();
             }
         }
 

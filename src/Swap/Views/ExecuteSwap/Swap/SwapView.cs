@@ -263,6 +263,10 @@ namespace Swap.Views.ExecuteSwap.Swap
 
 		public IQueueable GetOutTransition()
 		{
+			// With no swap shown there are no sticker views to move back.
+			if(receivedStickerViews == null)
+				return Q.Base(true);
+
 			return Q.Script(
 				moveToStacks(receivedStickerViews, givenStickerViews),
 					

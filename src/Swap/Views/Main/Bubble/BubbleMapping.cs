@@ -30,6 +30,7 @@ namespace Swap.Views.Main.Bubble
 			ui = GetComponent<BubbleMapping>();
 			ui.Bubble.DetectClick(Signals.NavExecuteSwap.Dispatch);
 			SwapController.ReceivedSwapSignal.AddListener(_ => fill());
+			SwapController.SwapExecutedSignal.AddListener(_ => fill());
 			fill();
 		}
 
