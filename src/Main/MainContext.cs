@@ -53,6 +53,7 @@ namespace Main
             bindOpenPack();
             bindStacks();
             bindSwaps();
+            bindAlbum();
 
             commandBinder.Bind(ContextEvent.START).To<StartCommand>();
             Push.Bindings.Perform(injectionBinder, mediationBinder, commandBinder);
@@ -195,6 +196,22 @@ namespace Main
             // Made now, so it hears the received swaps the server sends as soon as the API connects.
             injectionBinder.GetInstance<Swap.Controllers.SwapController>();
             injectionBinder.GetInstance<ISwitcher>().Map(Screens.Swap.ExecuteSwap, "Swap/Section - ExecuteSwap", typeof(Swap.Views.ExecuteSwap.ExecuteSwapView));
+        }
+
+        private void bindAlbum()
+        {
+            injectionBinder.Bind<Scenes.Dashboard.Views.VirtualAlbum.SelectSlotSignal>().ToSingleton();
+            injectionBinder.Bind<ISlotInAlbumResolver>().To<SlotInAlbumResolver>().ToSingleton();
+            injectionBinder.Bind<IVirtualAlbumController>().To<VirtualAlbumController>().ToSingleton();
+            injectionBinder.Bind<Scenes.Dashboard.Services.VirtualAlbum.IPageContentHelper>().To<Scenes.Dashboard.Services.VirtualAlbum.PageContentHelper>().ToSingleton();
+            injectionBinder.Bind<Achievements.Controllers.IAchievementController>().To<Achievements.Controllers.AchievementController>().ToSingleton();
+            injectionBinder.Bind<Achievements.Services.IAchievementLocalizer>().To<Achievements.Services.AchievementLocalizer>().ToSingleton();
+            injectionBinder.Bind<IStickerStatsController>().To<StickerStatsController>().ToSingleton();
+            injectionBinder.Bind<Scenes.Dashboard.Views.VirtualAlbum.SingleSticker.SingleStickerSignals>().ToSingleton();
+            mediationBinder.Bind<Scenes.Dashboard.Views.VirtualAlbum.VirtualAlbumView>().To<Scenes.Dashboard.Views.VirtualAlbum.VirtualAlbumMediator>();
+            // Made now, so it hears the achievements the server sends as soon as the API connects.
+            injectionBinder.GetInstance<Achievements.Controllers.IAchievementController>();
+            injectionBinder.GetInstance<ISwitcher>().Map(Screens.Dashboard.VirtualAlbum, "Dashboard/Section - VirtualAlbum", typeof(Scenes.Dashboard.Views.VirtualAlbum.VirtualAlbumView));
         }
 
         private static void mapSections(ISwitcher switcher)

@@ -87,6 +87,7 @@ namespace Server
             {
                 { "link_prizes", new Dictionary<string, object> { { "payload", State.PrizesUrl } } },
                 { "scan_contexts", State.ScanContexts },
+                { "album_chapters", State.AlbumChapters },
                 { "fansticker", new Dictionary<string, object> { { "after_num_swaps", State.SwapsPerBonus } } },
             };
         }

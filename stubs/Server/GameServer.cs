@@ -82,6 +82,7 @@ namespace Server
             DashboardHandlers();
             ChallengeHandlers();
             CodeHandlers();
+            AlbumHandlers();
         }
 
         /// <summary>Starts listening on 127.0.0.1 (port 0: a free port) and returns.</summary>

@@ -1,9 +1,14 @@
+using Peldevio.Particles;
+
 namespace Scenes.Dashboard.Views.VirtualAlbum.Album.Pages.Slots
 {
     /// <summary>
-    /// The decors that mark a slot checked for a challenge.
+    /// The decors played when a slot's content is checked in for a challenge.
     /// </summary>
-    public sealed class ChallengeCheckDecorPool
+    public sealed class ChallengeCheckDecorPool : DecorPool
     {
+        public ChallengeCheckDecorPool(DecorMapping mapping) : base(mapping)
+        {
+        }
     }
 }
