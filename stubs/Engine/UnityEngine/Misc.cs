@@ -68,7 +68,6 @@ namespace UnityEngine
         public static void OpenURL(string url)
         {
             OpenedUrls.Add(url);
-            Console.WriteLine("open url: " + url);
         }
     }
 
