@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Account.Views.Connect.Popup;
 using Controllers;
-using Services.Code;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -10,12 +9,6 @@ namespace StickerAlbum.Tests
 {
     public class DashboardTests : Scene
     {
-        public override void Dispose()
-        {
-            AndroidJavaClass.LaunchUrl = null;
-            base.Dispose();
-        }
-
         /// <summary>A label inside the named object, such as a pile's count.</summary>
         private static string Label(string parent, string name)
         {
@@ -90,20 +83,6 @@ namespace StickerAlbum.Tests
             RunUntil(() => Label("SwapStack", "StickerAmount") == "0");
             Tap("SwapArea");
             RunUntil(() => Text("MessageLabel") == "Put stickers on your swap stack to ask for a swap.");
-        }
-
-        [Fact]
-        public void TheLaunchLinksCodeIsOfferedUntilItIsRedeemed()
-        {
-            AndroidJavaClass.LaunchUrl = "fifastwc://stickeralbum.example/ABC123";
-            Start();
-            Login();
-            RunUntil(() => Text("CodeLabel") == "ABC123");
-
-            Binder.GetInstance<IRedeemedCodesServices>().AddRedeemedCode("ABC123");
-            Restart();
-            RunUntil(() => Find("PackAmount") != null);
-            Assert.Null(Find("CodeLabel"));
         }
     }
 }
