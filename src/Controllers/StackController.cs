@@ -18,7 +18,7 @@ namespace Controllers
         [Inject] public IApi Api { get; set; }
         [Inject] public IStickerRepository StickerRepository { get; set; }
 
-        // No Message constant names the move; the server stand-in answers it under this name.
+        // No Message constant names the move; the server answers it under this name.
         private const string MoveStickers = "move_stickers";
         private readonly Queue<IStickerMovement> moving = new Queue<IStickerMovement>();
 
