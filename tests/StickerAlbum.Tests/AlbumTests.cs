@@ -4,7 +4,6 @@ using Achievements.Controllers;
 using Peldevio.Sections;
 using Scenes.Dashboard.Views.Stacks;
 using UnityEngine.EventSystems;
-using UnityEngine.UI;
 using Xunit;
 
 namespace StickerAlbum.Tests
@@ -13,7 +12,6 @@ namespace StickerAlbum.Tests
     {
         private global::Server.Account Alice { get { return Server.State.Find(a => a.Name == "alice"); } }
 
-        private static bool Interactable(string name) => Find(name)?.GetComponent<Button>().interactable == true;
 
         private void LoginAndOpenAlbum(System.Action<global::Server.State> seed = null)
         {

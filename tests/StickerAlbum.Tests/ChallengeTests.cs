@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using Challenges.Controllers;
 using Peldevio.Sections;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace StickerAlbum.Tests
 {
     public class ChallengeTests : Scene
     {
-        private static bool Interactable(string name) => Find(name).GetComponent<Button>().interactable;
 
         private void LoginAndOpenOverview(System.Action<Server.State> seed = null)
         {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Account.Views.Connect.Popup;
 using Controllers;
-using TMPro;
 using UnityEngine;
 using Xunit;
 
@@ -9,13 +8,6 @@ namespace StickerAlbum.Tests
 {
     public class DashboardTests : Scene
     {
-        /// <summary>A label inside the named object, such as a pile's count.</summary>
-        private static string Label(string parent, string name)
-        {
-            var found = Find(parent);
-            return found == null ? null : found.transform.Find(name).GetComponent<TMP_Text>().text;
-        }
-
         [Fact]
         public void AfterLoginTheDashboardShowsThePacksAndPilesAndReceivedStickersJoinTheTempPile()
         {

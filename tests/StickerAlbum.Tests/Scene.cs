@@ -80,6 +80,23 @@ namespace StickerAlbum.Tests
             Find(name).GetComponent<TMPro.TMP_InputField>().text = text;
         }
 
+        /// <summary>The named child of the named object, such as a pile's count.</summary>
+        protected static GameObject Child(string parent, string name)
+        {
+            var found = Find(parent);
+            return found == null ? null : found.transform.Find(name).gameObject;
+        }
+
+        protected static string Label(string parent, string name)
+        {
+            return Child(parent, name)?.GetComponent<TMPro.TMP_Text>().text;
+        }
+
+        protected static bool Interactable(string name)
+        {
+            return Find(name)?.GetComponent<UnityEngine.UI.Button>().interactable == true;
+        }
+
         protected static string Text(string name)
         {
             var found = Find(name);

@@ -3,7 +3,6 @@ using Controllers;
 using Models;
 using Models.StickerMovement;
 using Scenes.Dashboard.Views.Stacks;
-using TMPro;
 using UnityEngine.EventSystems;
 using Xunit;
 
@@ -15,7 +14,7 @@ namespace StickerAlbum.Tests
 
         private static string Amount(string pile)
         {
-            return Find(pile).transform.Find("StickerAmount").GetComponent<TMP_Text>().text;
+            return Label(pile, "StickerAmount");
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Server;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -9,12 +8,6 @@ namespace StickerAlbum.Tests
 {
     public class SwapTests : Scene
     {
-        private static GameObject Child(string parent, string name)
-        {
-            var found = Find(parent);
-            return found == null ? null : found.transform.Find(name).gameObject;
-        }
-
         private static void TapWhenReady(string name)
         {
             RunUntil(() => Find(name)?.GetComponent<Button>().IsInteractable() == true);
@@ -30,7 +23,7 @@ namespace StickerAlbum.Tests
                 state.ReceivedSwaps.Add(new ReceivedSwap { Given = new List<long> { 5 }, Received = new List<long> { 11 } });
             });
             Login();
-            RunUntil(() => Child("ReceivedSwapBubble", "Amount")?.GetComponent<TMP_Text>().text == "2");
+            RunUntil(() => Label("ReceivedSwapBubble", "Amount") == "2");
             UnityEngine.EventSystems.PointerInput.Click(Child("ReceivedSwapBubble", "Bubble"));
             RunUntil(() => Text("CountdownLabel") == "Swap 1 of 2");
             // The received sticker can be shared.
@@ -47,8 +40,8 @@ namespace StickerAlbum.Tests
             RunUntil(() => Text("InfoLabel") == "2 more swaps until your next fan sticker.");
             TapWhenReady("CloseButtons[0]");
 
-            RunUntil(() => Child("SwapStack", "StickerAmount")?.GetComponent<TMP_Text>().text == "0");
-            Assert.Equal("7", Child("TempStack", "StickerAmount").GetComponent<TMP_Text>().text);
+            RunUntil(() => Label("SwapStack", "StickerAmount") == "0");
+            Assert.Equal("7", Label("TempStack", "StickerAmount"));
             Assert.Null(Find("ReceivedSwapBubble"));
         }
 
@@ -63,7 +56,7 @@ namespace StickerAlbum.Tests
             RunUntil(() => Text("MessageLabel") == "This swap is no longer available.");
             Tap("OkButton");
             RunUntil(() => Find("PackAmount") != null);
-            Assert.Equal("1", Child("SwapStack", "StickerAmount").GetComponent<TMP_Text>().text);
+            Assert.Equal("1", Label("SwapStack", "StickerAmount"));
         }
     }
 }
