@@ -21,22 +21,14 @@ namespace Challenges
 
         public void EnterOverview()
         {
-            // AddOnce registers the handlers before the request is made, so a synchronous reply is
-            // still caught, and repeated entries do not stack handlers; each reply drops the other.
+            // AddOnce registers the handler before the request is made, so a synchronous reply is
+            // still caught, and repeated entries do not stack handlers.
             Controller.GetChallenge.AddOnce(onChallenges);
-            Controller.Error.AddOnce(onError);
             Controller.RequestChallenge(null);
-        }
-
-        private void onError(global::Models.Error error)
-        {
-            Controller.GetChallenge.RemoveListener(onChallenges);
-            Notifier.ShowError(error);
         }
 
         private void onChallenges()
         {
-            Controller.Error.RemoveListener(onError);
             // The section opens only when challenges exist; otherwise a localized notice is shown
             // and the user stays put.
             if (Controller.Info.HasChallenges)

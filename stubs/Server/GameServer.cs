@@ -218,7 +218,7 @@ namespace Server
             var config = new Dictionary<string, object>
             {
                 { "api", new Dictionary<string, object> { { "endpoint", Url + "api/" } } },
-                { "assets", new Dictionary<string, object> { { "host", "assets/" }, { "manifest", "manifest.json" } } },
+                { "assets", new Dictionary<string, object> { { "host", "/assets/" }, { "manifest", "/manifest.json" } } },
                 { "locales", new Dictionary<string, object> { { "available", new[] { "en" } } } },
                 { "features", new Dictionary<string, object> { { "qr_code", true }, { "enter_code", true }, { "enter_code_hint", true } } },
             };

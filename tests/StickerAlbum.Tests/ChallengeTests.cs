@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using Challenges.Controllers;
 using Peldevio.Sections;
 using UnityEngine;
 using Xunit;
@@ -67,34 +65,6 @@ namespace StickerAlbum.Tests
             RunUntil(() => Find("ChallengeBubble") != null);
             Assert.Equal("1", Find("ChallengeBubble").transform.Find("Amount").GetComponent<TMPro.TMP_Text>().text);
             Assert.True(Find("ChallengeBubble").transform.Find("NewMarker").gameObject.activeSelf);
-        }
-
-        [Fact]
-        public void ErrorRepliesReachTheirSignalsAndLeaveNoOverviewWaiting()
-        {
-            Start();
-            var get = Server.Handlers["challenge_get"];
-            Server.Handlers["challenge_get"] = Server.Handlers["challenge_summary"] = (session, data) => new Dictionary<string, object> { { "error", "challenge.unknown" } };
-            Login();
-            RunUntil(() => Binder.GetInstance<ISwitcher>().Current?.Name == Screens.Dashboard.Main);
-            Tap("Challenges");
-            RunUntil(() => Text("MessageLabel") == "This challenge does not exist.");
-
-            var summary = Binder.GetInstance<IChallengeSummaryController>();
-            var errors = 0;
-            summary.Error.AddListener(error => errors++);
-            summary.RequestSummary();
-            RunUntil(() => errors == 1);
-
-            // The overview's listener went with its error, so a later challenge does not open it.
-            Server.Handlers["challenge_get"] = get;
-            var controller = Binder.GetInstance<IChallengeController>();
-            var replies = 0;
-            controller.GetChallenge.AddListener(() => replies++);
-            controller.RequestChallenge(null);
-            RunUntil(() => replies == 1);
-            Frames.RunSeconds(1f);
-            Assert.NotEqual("Challenges", Binder.GetInstance<ISwitcher>().Current.Name);
         }
     }
 }

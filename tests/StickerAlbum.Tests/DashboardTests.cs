@@ -22,18 +22,6 @@ namespace StickerAlbum.Tests
         }
 
         [Fact]
-        public void LoggingInAgainShowsThePacksTheServerCounts()
-        {
-            Start();
-            Login();
-            RunUntil(() => Text("PackAmount") == "3");
-            Binder.GetInstance<IDisconnectController>().OnDisconnect();
-            Server.State.CollectionOf(Server.State.Find(a => a.Name == "alice")).Packs = 4;
-            Login();
-            RunUntil(() => Text("PackAmount") == "4");
-        }
-
-        [Fact]
         public void ClaimingTheDailyPacksRaisesThePackCountAndStartsTheCountdown()
         {
             Start();

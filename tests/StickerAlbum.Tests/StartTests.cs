@@ -45,5 +45,19 @@ namespace StickerAlbum.Tests
             RunUntil(() => Text("MessageLabel") != null);
             Assert.Equal("The download failed. Please try again.", Text("MessageLabel"));
         }
+
+        [Fact]
+        public void AGameOverConfigShowsItsNoticeWhoseOkOpensItsUrlAndTheNoticeStays()
+        {
+            Start(state => state.GameOver = new Server.GameOver { Title = "Game over", Text = "Thanks for collecting.", Url = "https://stickeralbum.example/over" });
+
+            RunUntil(() => Text("MessageLabel") != null);
+            Assert.Equal("Game over\nThanks for collecting.", Text("MessageLabel"));
+            Tap("OkButton");
+            RunUntil(() => Application.OpenedUrls.Contains("https://stickeralbum.example/over"));
+            Frames.RunSeconds(2f);
+            Assert.Equal("Game over\nThanks for collecting.", Text("MessageLabel"));
+            Assert.Null(Find("LoginButton"));
+        }
     }
 }

@@ -66,7 +66,7 @@ namespace Assets.Services
 
                 try
                 {
-                    if (www.isNetworkError || www.isHttpError)
+                    if (www.isNetworkError)
                     {
                         throw new IOException(www.error);
                     }

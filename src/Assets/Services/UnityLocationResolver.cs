@@ -14,11 +14,11 @@ namespace Assets.Services
         {
             var manifest = BootConfig.assets.manifest;
 
-            // A manifest value that does not start with "http" is treated as relative and joined to
-            // the boot server with a "/".
+            // A manifest value that does not start with "http" is treated as relative and prefixed
+            // with the boot server.
             if (!manifest.StartsWith("http"))
             {
-                manifest = AppConfig.Build.CurrentConfig.BootServer + "/" + manifest;
+                manifest = AppConfig.Build.CurrentConfig.BootServer + manifest;
             }
 
             return manifest;
@@ -31,7 +31,7 @@ namespace Assets.Services
 
             if (!host.StartsWith("http"))
             {
-                url.Insert(0, AppConfig.Build.CurrentConfig.BootServer + "/");
+                url.Insert(0, AppConfig.Build.CurrentConfig.BootServer);
             }
 
             // The slash check looks at the configured host, not at the full built url.

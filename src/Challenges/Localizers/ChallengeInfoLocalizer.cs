@@ -18,7 +18,7 @@ namespace Challenges.Localizers {
                 return Babel.Get("challenge.overview.single.hint_on_activate_sticker_for_challenge");
             }
             if (containsAchievementTask(challenge)) {
-                return Babel.Get("challenge.overview.single.hint_on_activate_achievement_for_challenge");
+                return Babel.Get("challenge.overview.single.item.tip_achievement");
             }
             // Challenges with neither kind of task get an empty string, not null.
             return string.Empty;

@@ -44,7 +44,7 @@ namespace Peldevio.Queues
                 }
                 else
                 {
-                    animator.CrossFade(target, duration, layerIndex);
+                    animator.CrossFade(target, duration);
                 }
 
                 CoroutineStarter.Instance.Add(waitForCrossFadeAndClip());

@@ -36,7 +36,7 @@ namespace Push.Controllers
 
 	public class NotificationController : INotificationController
 	{
-		private const string BundleId = AppConfig.BundleIdentifier;
+		private const string BundleId = "com.example.stickeralbum.android";
 
 		public NotificationController ()
 		{

@@ -41,8 +41,8 @@ namespace Push.Services
 			GCM.SetRegisteredCallback ((token) => done ("gcm_registration_id", token));
 			// An unregistration reports a null token, so the caller sends nothing.
 			GCM.SetUnregisteredCallback ((token) => done("gcm_registration_id", null));
-			// On error a warning is logged and done reports no token, so the caller sends nothing.
-			GCM.SetErrorCallback ((errorId) => { Debug.LogWarning ("Error for registering push: " + errorId); done ("gcm_registration_id", null); });
+			// On error a warning is logged and done is not invoked.
+			GCM.SetErrorCallback ((errorId) => Debug.LogWarning ("Error for registering push: " + errorId));
 			GCM.Register (new string[] { SenderId });
 		}
 	}
