@@ -1,3 +1,5 @@
+using Utils.Views;
+
 namespace Screens
 {
 	/// <summary>

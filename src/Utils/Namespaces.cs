@@ -2,3 +2,5 @@
 namespace Utils.Screens { }
 namespace Utils.Extensions { }
 namespace UiSignals { }
+namespace Utils.Views { }
+namespace Services.Invitations.Models { }

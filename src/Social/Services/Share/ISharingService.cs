@@ -1,5 +1,6 @@
 using Achievements.Models;
 using Challenges.Models;
+using Services.Invitations.Models;
 using Models;
 using Swap.Models;
 using Peldevio;
