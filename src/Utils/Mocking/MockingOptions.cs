@@ -1,0 +1,9 @@
+namespace Utils.Mocking
+{
+	/// <summary>
+	/// The options an IMockingProvider offers.
+	/// </summary>
+	public class MockingOptions
+	{
+	}
+}
