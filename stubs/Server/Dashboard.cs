@@ -22,7 +22,7 @@ namespace Server
         public TimeSpan DailyPacksEvery = TimeSpan.FromHours(24);
         /// <summary>The prizes link of the game config; no prizes when empty.</summary>
         public string PrizesUrl = "https://stickeralbum.example/prizes";
-        public string[] ScanContexts = { "local_stickers", "coke_cans", "coke_products" };
+        public string[] ScanContexts = { "local_stickers", "coke_cans", "coke_products", "eldalix_covers" };
         public int AlbumStickers = 12;
         public readonly Dictionary<Account, Collection> Collections = new Dictionary<Account, Collection>();
 
