@@ -50,6 +50,16 @@ namespace StickerAlbum.Tests
         }
 
         [Fact]
+        public void TheTermsButtonOpensTheChallengesTerms()
+        {
+            LoginAndOpenOverview();
+            RunUntil(() => Find("TermsButton") != null);
+
+            Tap("TermsButton");
+            RunUntil(() => Application.OpenedUrls.Contains("https://stickeralbum.example/challenges/summer/terms"));
+        }
+
+        [Fact]
         public void WithoutChallengesTheNoneNotificationShows()
         {
             LoginAndOpenOverview(state => state.Challenges.Clear());

@@ -12,11 +12,12 @@ namespace Challenges.Views.Challenge.Status
     {
         public Button ParticipateButton;
         public Button AcceptTermsButton;
+        public Button TermsButton;
         public TMP_Text LevelLabel;
     }
 
     /// <summary>
-    /// Offers to take part; the terms button shows while the terms wait to be accepted, the
+    /// Offers to take part; the terms buttons show while the terms wait to be accepted, the
     /// level label while the user's level is too low.
     /// </summary>
     public class ReadyStateView : SubSectionView
@@ -25,12 +26,14 @@ namespace Challenges.Views.Challenge.Status
 
         public readonly Signal ParticipateSignal = new Signal();
         public readonly Signal AcceptTermsSignal = new Signal();
+        public readonly Signal TermsSignal = new Signal();
 
         public override void Init()
         {
             ui = GetComponent<ReadyStateMapping>();
             UIHelper.DetectClick(ui.ParticipateButton, ParticipateSignal.Dispatch);
             UIHelper.DetectClick(ui.AcceptTermsButton, AcceptTermsSignal.Dispatch);
+            UIHelper.DetectClick(ui.TermsButton, TermsSignal.Dispatch);
         }
 
         /// <summary>
@@ -40,6 +43,7 @@ namespace Challenges.Views.Challenge.Status
         {
             ui.ParticipateButton.interactable = canParticipate;
             ui.AcceptTermsButton.gameObject.SetActive(termsPending);
+            ui.TermsButton.gameObject.SetActive(termsPending);
             ui.LevelLabel.gameObject.SetActive(levelText != null);
             ui.LevelLabel.text = levelText;
         }
@@ -54,6 +58,7 @@ namespace Challenges.Views.Challenge.Status
         [Inject] public ReadyStateView View { get; set; }
         [Inject] public ChallengeSignals Signals { get; set; }
         [Inject] public IBabel Babel { get; set; }
+        [Inject] public WebViews.IEntry WebViewEntry { get; set; }
 
         public override ISubSectionView SubSectionView => View;
 
@@ -62,8 +67,11 @@ namespace Challenges.Views.Challenge.Status
             base.Init();
             Listeners
                 .Register(View.ParticipateSignal, Signals.Participate.Dispatch)
-                .Register(View.AcceptTermsSignal, Signals.AcceptTerms.Dispatch);
+                .Register(View.AcceptTermsSignal, Signals.AcceptTerms.Dispatch)
+                .Register(View.TermsSignal, openTerms);
         }
+
+        private void openTerms() => WebViewEntry.EnterChallengeTerms(Controller.Info.current_challenge.status.requirements.accept_terms.terms_url);
 
         protected override void Render(Models.Challenge challenge)
         {
