@@ -30,6 +30,20 @@ namespace StickerAlbum.Tests
         }
 
         [Fact]
+        public void AnErrorAfterASuccessLeavesOnlyTheError()
+        {
+            Start();
+            Login();
+            OpenScanner("LocalStickers");
+            See("sticker_01");
+            RunUntil(() => Text("ResultLabel") == "Sticker unlocked!");
+
+            See("can_zero");
+            RunUntil(() => Text("MessageLabel") != null);
+            Assert.Null(Find("ResultLabel"));
+        }
+
+        [Fact]
         public void TheCoversOptionScansInTheEldalixContext()
         {
             Start(state => state.ScanContexts = new[] { "eldalix_covers" });

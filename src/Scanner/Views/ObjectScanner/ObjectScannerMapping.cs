@@ -5,7 +5,7 @@ using UnityEngine.UI;
 namespace Scanner.Views.ObjectScanner
 {
 	/// <summary>
-	/// ResultLabel is shown once a scan succeeds.
+	/// ResultLabel is shown while the last scan succeeded.
 	/// </summary>
 	public class ObjectScannerMapping : ViewMapping
 	{

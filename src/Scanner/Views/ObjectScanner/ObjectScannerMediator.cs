@@ -38,8 +38,8 @@ namespace Scanner.Views.ObjectScanner
 			View.Show (Localizer.Info (payload.Mode), Localizer.Unlock (payload.Mode));
 			Listeners
 				.Register<string, bool> (VuforiaScanner.DetectSignal, onDetect)
-				.Register (ScanController.ScannedSignal, View.ShowResult)
-				.Register<Error> (ScanController.ErrorSignal, error => Notifier.ShowError (error))
+				.Register (ScanController.ScannedSignal, () => View.ShowResult (true))
+				.Register<Error> (ScanController.ErrorSignal, onError)
 				.Register (View.CloseSignal, Switcher.Back);
 		}
 
@@ -51,6 +51,12 @@ namespace Scanner.Views.ObjectScanner
 		protected override void Deactivate ()
 		{
 			VuforiaScanner.Stop ();
+		}
+
+		private void onError (Error error)
+		{
+			View.ShowResult (false);
+			Notifier.ShowError (error);
 		}
 
 		private void onDetect (string uid, bool detected)

@@ -26,9 +26,12 @@ namespace Scanner.Views.ObjectScanner
 			ui.ResultLabel.gameObject.SetActive (false);
 		}
 
-		public void ShowResult ()
+		/// <summary>
+		/// A new result or error replaces the last one: the label shows only after a success.
+		/// </summary>
+		public void ShowResult (bool unlocked)
 		{
-			ui.ResultLabel.gameObject.SetActive (true);
+			ui.ResultLabel.gameObject.SetActive (unlocked);
 		}
 	}
 }
