@@ -8,6 +8,7 @@ namespace Server
     public sealed class Account
     {
         public string Name, Password, Email, DeviceId;
+        public bool HasProfile;
         public string Token = Guid.NewGuid().ToString("N");
         public readonly List<string> DeviceTokens = new List<string>();
         public bool Guest => Name == null;
@@ -15,7 +16,7 @@ namespace Server
 
     public sealed partial class State
     {
-        public readonly List<Account> Accounts = new List<Account> { new Account { Name = "alice", Password = "secret", Email = "alice@example.com" } };
+        public readonly List<Account> Accounts = new List<Account> { new Account { Name = "alice", Password = "secret", Email = "alice@example.com", HasProfile = true } };
 
         public Account Find(Func<Account, bool> match)
         {
@@ -51,7 +52,7 @@ namespace Server
             };
         }
 
-        /// <summary>By name and password, by a former login's token, or as this device's guest.</summary>
+        /// <summary>By name and password, by a former login's token, or as this device's guest; with the account's web views.</summary>
         private object Login(JsonObject data)
         {
             Account account;
@@ -74,7 +75,12 @@ namespace Server
                 }
             }
             if (account == null) return Error("login.invalid");
-            return new Dictionary<string, object> { { "access_token", account.Token }, { "uid", account.Name ?? account.Token }, { "guest", account.Guest } };
+            var uid = account.Name ?? account.Token;
+            return new Dictionary<string, object>
+            {
+                { "access_token", account.Token }, { "uid", uid }, { "guest", account.Guest },
+                { "has_profile", account.HasProfile }, { "completed_album_url", "https://stickeralbum.example/albums/" + uid + "/wallpaper" },
+            };
         }
 
         private static Dictionary<string, object> Error(string message)
