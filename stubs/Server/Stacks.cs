@@ -11,9 +11,11 @@ namespace Server
         {
             // {from, to: {temp|swap: [ids]}} or {from, to: {album: [[id, position]…]}} → {}; refused unless the
             // from stack holds every sticker and, into the album, neither sticker nor position is glued yet.
+            // A move into the album changes the user info, which is sent again.
             Handlers["move_stickers"] = (session, data) =>
             {
-                var collection = State.CollectionOf(AccountOf(session));
+                var account = AccountOf(session);
+                var collection = State.CollectionOf(account);
                 var from = StackOf(collection, (string)data["from"]);
                 var to = ((JsonObject)data["to"]).First();
                 var album = to.Key == "album";
@@ -26,7 +28,11 @@ namespace Server
                     return Error("move_stickers.impossible");
                 }
                 ids.ForEach(id => from.Remove(id));
-                if (album) collection.Album.AddRange(moves.Select(m => new[] { (long)m[0], (long)m[1] }));
+                if (album)
+                {
+                    collection.Album.AddRange(moves.Select(m => new[] { (long)m[0], (long)m[1] }));
+                    session.Push("own_user_info", UserInfo(account));
+                }
                 else StackOf(collection, to.Key).AddRange(ids);
                 return new Dictionary<string, object>();
             };
