@@ -129,6 +129,8 @@ namespace UnityEngine
         internal static GameObject Placeholder(string name, Transform parent, bool prefab)
         {
             var go = new GameObject(name) { IsPlaceholder = true, isPrefab = prefab };
+            // Missing art fills the screen, so a list inside it has room for its entries.
+            ((RectTransform)go.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
             if (prefab) Frames.roots.Remove(go);
             if (parent != null) go.transform.SetParent(parent, false);
             return go;
@@ -344,7 +346,10 @@ namespace UnityEngine
             for (var t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.IsInitOnly || f.GetValue(c) != null) continue;
+                    if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.IsInitOnly) continue;
+                    // A size the game's prefab would set, such as a list item's, is that of a new UI element.
+                    if (f.FieldType == typeof(Vector2) && t.Assembly != typeof(Object).Assembly && (Vector2)f.GetValue(c) == Vector2.zero) f.SetValue(c, new Vector2(100, 100));
+                    if (f.GetValue(c) != null) continue;
                     var value = Make(f.FieldType, f.Name, c.transform);
                     if (value != null) f.SetValue(c, value);
                 }
