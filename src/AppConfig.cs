@@ -115,7 +115,7 @@ public static class AppConfig {
 			private static Models.VirtualAlbum.PagesMapping.Entry createRegularDoublePage(string groupUid){
 				const string a = "_a";
 				const string b = "_b";
-				return new Models.VirtualAlbum.PagesMapping.Entry(groupUid.ToLower(), groupUid, new string[]{ groupUid+a, groupUid+b }).AddBookmark(groupUid, groupUid+a);
+				return new Models.VirtualAlbum.PagesMapping.Entry(groupUid.ToLowerInvariant(), groupUid, new string[]{ groupUid+a, groupUid+b }).AddBookmark(groupUid, groupUid+a);
 			}
 			
 			/// <summary>

@@ -52,8 +52,10 @@ public class Album : IStickerCollection
 
     public void GlueSticker(long StickerId, long AlbumPosition)
     {
-        this.sortedStickerIds.Add(StickerId);
         this.positions.Add(StickerId, AlbumPosition);
+        // Inserted before the first sticker at a higher position, so the ids stay in album order.
+        var index = this.sortedStickerIds.FindIndex(id => this.positions[id] > AlbumPosition);
+        this.sortedStickerIds.Insert(index < 0 ? this.sortedStickerIds.Count : index, StickerId);
     }
 
     private void initAlbumItems(List<List<long>> stickerTuples)

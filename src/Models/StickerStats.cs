@@ -30,7 +30,7 @@ namespace Models {
 			var sb = new StringBuilder ("<StickerStats ");
 			sb.Append (unlocked ? "unlocked" : "not-unlocked");
 			sb.Append (" unlock_prize: ").Append (unlock_prize.ToString ());
-			sb.Append (" Images: [)");
+			sb.Append (" Images: [");
 			// Throws if images is null; the list is not set in this class.
 			images.ForEach ((StickerImage image) => {
 				sb.Append ("<StickerImage ").Append (image.label).Append (" -> ").Append (image.url).Append (">");

@@ -75,11 +75,13 @@ namespace Scenes
                 // shown while the new one downloads.
                 ui.RemoteImage.texture = defaultTexture;
                 ui.ImageTransform.sizeDelta = defaultSize;
+                var stats = Stats;
+                var index = currentIndex;
                 TextureManager.GetRemoteTexture(currentImage.url, texture =>
                 {
-                    // The download can finish after the popup is destroyed, and then the UI must
-                    // not be touched.
-                    if (IsDestroyed)
+                    // The download can finish after the popup is destroyed, or after another
+                    // picture was asked for, and then the UI must not be touched.
+                    if (IsDestroyed || stats != Stats || index != currentIndex)
                     {
                         return;
                     }

@@ -24,6 +24,9 @@ namespace Server
 
         /// <summary>When true, GET /manifest.json answers 500.</summary>
         public bool AssetsBroken;
+
+        /// <summary>When true, the asset files answer 500.</summary>
+        public bool AssetFilesBroken;
     }
 
     public sealed class GameOver
@@ -202,6 +205,10 @@ namespace Server
             }
             if (request.HttpMethod == "GET" && path.StartsWith("/assets/") && assets.ContainsKey(path.Substring(8)))
             {
+                if (State.AssetFilesBroken)
+                {
+                    return Json(500, new Dictionary<string, object> { { "error", "assets unavailable" } });
+                }
                 var name = path.Substring(8);
                 var type = name.EndsWith(".json") ? "application/json" : "application/octet-stream";
                 return new Reply { Status = 200, Type = type, Body = assets[name] };

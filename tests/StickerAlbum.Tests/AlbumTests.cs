@@ -55,6 +55,27 @@ namespace StickerAlbum.Tests
         }
 
         [Fact]
+        public void TheAlbumKeepsItsIdsInPositionOrderAndARepeatedGlueLeavesThem()
+        {
+            var album = new Models.Album();
+            album.GlueSticker(7, 30);
+            album.GlueSticker(5, 10);
+            album.GlueSticker(6, 20);
+            Assert.Equal(new long[] { 5, 6, 7 }, album.StickerIds);
+            Assert.ThrowsAny<System.ArgumentException>(() => album.GlueSticker(6, 20));
+            Assert.Equal(new long[] { 5, 6, 7 }, album.StickerIds);
+        }
+
+        [Fact]
+        public void StickerStatsKeepAPairWhoseValueIsNull()
+        {
+            var data = (Peldevio.Collections.Dictionary<string, object>)Peldevio.Json.Deserialize("{\"stats\": [{\"category\": \"club\", \"pairs\": [[\"goals\", null], [\"games\", 12]]}]}");
+            var stats = new Models.Mapper.StickerStatsMapper().Read(data);
+            Assert.Equal(new[] { "goals", "games" }, stats.statistics.Select(s => s.key));
+            Assert.Null(stats.statistics[0].value);
+        }
+
+        [Fact]
         public void ARefusedSaveShowsTheCriticalError()
         {
             LoginAndOpenAlbum();

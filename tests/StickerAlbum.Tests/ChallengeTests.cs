@@ -68,6 +68,19 @@ namespace StickerAlbum.Tests
         }
 
         [Fact]
+        public void AnErrorAnswerToTheSummaryIsReportedAndTheBubbleStaysHidden()
+        {
+            Start();
+            Server.Handlers["challenge_summary"] = (session, data) => new System.Collections.Generic.Dictionary<string, object> { { "error", "challenge.summary.unavailable" } };
+            Models.Error reported = null;
+            Binder.GetInstance<Challenges.Controllers.IChallengeSummaryController>().Error.AddListener(error => reported = error);
+            Login();
+            RunUntil(() => reported != null);
+            Assert.Null(Find("ChallengeBubble"));
+            Assert.NotNull(Find("Challenges"));
+        }
+
+        [Fact]
         public void TheDashboardBubbleShowsTheSummary()
         {
             Start(state => state.Challenges[1].SecondsLeft = 0);

@@ -37,10 +37,12 @@ namespace StickerAlbum.Tests
             RunUntil(() => Find("LoginButton") != null);
         }
 
-        [Fact]
-        public void AFailedDownloadShowsTheDownloadFailure()
+        [Theory]
+        [InlineData(true, false)]
+        [InlineData(false, true)]
+        public void AFailedDownloadShowsTheDownloadFailure(bool manifest, bool files)
         {
-            Start(state => state.AssetsBroken = true);
+            Start(state => { state.AssetsBroken = manifest; state.AssetFilesBroken = files; });
 
             RunUntil(() => Text("MessageLabel") != null);
             Assert.Equal("The download failed. Please try again.", Text("MessageLabel"));

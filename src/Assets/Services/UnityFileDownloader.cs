@@ -66,7 +66,7 @@ namespace Assets.Services
 
                 try
                 {
-                    if (www.isNetworkError)
+                    if (www.isNetworkError || www.isHttpError)
                     {
                         throw new IOException(www.error);
                     }

@@ -37,8 +37,11 @@ namespace Challenges.Controllers {
         // MARK: private methods
 
         private void processChallengeSummary(ApiResponse response) {
-            // Unlike the other controllers this processor does not check HasError, and the casts
-            // require all three keys with exactly bool and long values.
+            if (response.HasError) {
+                Error.Dispatch(response.Error);
+                return;
+            }
+            // The casts require all three keys with exactly bool and long values.
             var data = response.Data;
             Info.has_just_completed_challenge = (bool) data["has_just_completed_challenge"];
             Info.has_new_challenge = (bool) data["has_new_challenge"];

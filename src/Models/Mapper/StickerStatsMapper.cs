@@ -83,8 +83,8 @@ public sealed class StickerStatsMapper : IDataMapper<StickerStats>
                         var statis = new StickerStatistic()
                         {
                             category = Reader.String(stat, "category", string.Empty),
-                            key = pair.First .ToString(),
-                            value = pair.Last.ToString()
+                            key = pair.First?.ToString(),
+                            value = pair.Last?.ToString()
                         };
                         target.statistics.Add(statis);
                     }

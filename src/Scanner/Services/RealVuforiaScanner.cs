@@ -65,9 +65,13 @@ namespace Scanner.Services
 			if (tracker != null) {
 				tracker.Stop ();
 				if (dataSet != null) {
-					// Deactivates before the reference is dropped. A failure is only logged.
+					// Deactivates and destroys it before the reference is dropped. A failure is only
+					// logged.
 					if (!tracker.DeactivateDataSet (dataSet)) {
 						logger.Warn ("Could not deactivate dataset");
+					}
+					if (!tracker.DestroyDataSet (dataSet, false)) {
+						logger.Warn ("Could not destroy dataset");
 					}
 					dataSet = null;
 				}

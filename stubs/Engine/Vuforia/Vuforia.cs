@@ -41,9 +41,12 @@ namespace Vuforia
     public class ObjectTracker
     {
         internal bool started;
+        /// <summary>The data sets created and not destroyed yet.</summary>
+        internal readonly List<DataSet> dataSets = new List<DataSet>();
         public bool Start() { started = true; return true; }
         public void Stop() { started = false; }
-        public DataSet CreateDataSet() { return new DataSet(); }
+        public DataSet CreateDataSet() { var dataSet = new DataSet(); dataSets.Add(dataSet); return dataSet; }
+        public bool DestroyDataSet(DataSet dataSet, bool destroyTrackables) { return dataSet.trackable == null && dataSets.Remove(dataSet); }
 
         public bool ActivateDataSet(DataSet dataSet)
         {

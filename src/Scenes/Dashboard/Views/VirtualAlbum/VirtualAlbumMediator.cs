@@ -290,8 +290,10 @@ namespace Scenes.Dashboard.Views.VirtualAlbum
             Suspender.Finish(this);
             if (error != null)
             {
-                // On error the out transition will not play the save animation.
+                // On error the out transition will not play the save animation, and a close asked
+                // for stays undone.
                 View.SaveState = VirtualAlbumView.State.standard;
+                customAfterFlush = null;
                 Notifier.ShowCriticalError(error);
             }
             else

@@ -77,11 +77,12 @@ namespace Scenes.Dashboard.Views.VirtualAlbum.SingleSticker
 
             if (!Stats.HasLargeImage) return;
 
+            var stats = Stats;
             TextureManager.GetRemoteTexture(Stats.large_image_url, (texture) =>
             {
                 // The download can finish after the view is destroyed; touching ui then would
-                // throw.
-                if (IsDestroyed) return;
+                // throw. It can also finish after another sticker was prepared, whose image stays.
+                if (IsDestroyed || stats != Stats) return;
                 ui.ImageTransform.sizeDelta = new Vector2(
                     Mathf.Round(TextureScale * texture.width), 
                     Mathf.Round(TextureScale * texture.height)

@@ -103,21 +103,17 @@ namespace Scenes.Dashboard.Views.VirtualMagicCube.MagicCube
       // horizontal delay. X and Z target the world position, Y the local one. With defaults Y ends
       // at 1.2 s, X and Z at 0.4 + 2.5 = 2.9 s.
       Sequence sequence = DOTween.Sequence()
-        .Insert(delay, content.Me.DOMoveX(marker.position.x, horizontalTime))
-        .SetEase(ui.OutOfCubeEase)
-        .Insert(delay, content.Me.DOMoveZ(marker.position.z, horizontalTime))
-        .SetEase(ui.OutOfCubeEase)
-        .Insert(0, content.Me.DOLocalMoveY(marker.localPosition.y, duration))
-        .SetEase(ease)
-        .Insert(0, content.Me.DOScale(marker.localScale, duration)).SetEase(ease)
+        .Insert(delay, content.Me.DOMoveX(marker.position.x, horizontalTime).SetEase(ui.OutOfCubeEase))
+        .Insert(delay, content.Me.DOMoveZ(marker.position.z, horizontalTime).SetEase(ui.OutOfCubeEase))
+        .Insert(0, content.Me.DOLocalMoveY(marker.localPosition.y, duration).SetEase(ease))
+        .Insert(0, content.Me.DOScale(marker.localScale, duration).SetEase(ease))
         .Insert(delay, content.Me.DORotate(marker.localEulerAngles, restDuration, mode).SetEase(ease));
 
       StickerView stickerView = content as StickerView;
       if (stickerView != null && stickerView.Rotated)
       {
         // Rotated stickers turn their inner transform to -90 on z while the body rotates.
-        sequence.Insert(delay, stickerView.RotationTransform.DOLocalRotate(new Vector3(0, 0, -90), restDuration));
-        sequence.SetEase(ease);
+        sequence.Insert(delay, stickerView.RotationTransform.DOLocalRotate(new Vector3(0, 0, -90), restDuration).SetEase(ease));
       }
       return Q.Tween(sequence);
     }
@@ -137,10 +133,9 @@ namespace Scenes.Dashboard.Views.VirtualMagicCube.MagicCube
 
       // The content's own out animation runs alongside the move to OutMarker.
       return Q.Parallel(content.BuildContentOut(), Q.Tween(DOTween.Sequence()
-        .Insert(0, content.Me.DOMove(marker.position, duration))
-        .SetEase(ease)
-        .Insert(0, content.Me.DOScale(marker.localScale, duration)).SetEase(ease)
-        .Insert(0, content.Me.DORotate(marker.eulerAngles, duration)).SetEase(ease)));
+        .Insert(0, content.Me.DOMove(marker.position, duration).SetEase(ease))
+        .Insert(0, content.Me.DOScale(marker.localScale, duration).SetEase(ease))
+        .Insert(0, content.Me.DORotate(marker.eulerAngles, duration).SetEase(ease))));
     }
    
     //-------------------------------------------
