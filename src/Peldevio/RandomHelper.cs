@@ -17,18 +17,19 @@ namespace Peldevio
             if (!allowDuplicates && amount >= from.Length) { return from; }
 
             T[] things = new T[amount];
+            int[] picked = new int[amount];
             int p = 0;
 
             while (p < amount)
             {
-                T thing = from[random.Next(from.Length)];
+                int index = random.Next(from.Length);
 
-                // Uniqueness is by element equality, so an input holding equal values returns
-                // fewer distinct choices than its length suggests and can loop forever when the
-                // request exceeds the distinct count.
-                if (allowDuplicates || Array.IndexOf(things, thing, 0, p) == -1)
+                // Uniqueness is by position in the input, so an input holding equal values may
+                // give equal elements, each taken from another position.
+                if (allowDuplicates || Array.IndexOf(picked, index, 0, p) == -1)
                 {
-                    things[p] = thing;
+                    picked[p] = index;
+                    things[p] = from[index];
                     p++;
                 }
             }

@@ -20,15 +20,16 @@ namespace PrefabEvolution {
 			get {
 				if (!this.expandedLoaded)
 				{
-					// TryGetValue overwrites expanded with false when Id has no entry, so a group
-					// never stored reads collapsed despite the true initializer.
-					expandedDict.TryGetValue(this.Id,out this.expanded);
+					// A group never stored keeps the true initializer.
+					bool stored;
+					if (expandedDict.TryGetValue(this.Id,out stored)) this.expanded = stored;
 					this.expandedLoaded = true;
 				}
 				return this.expanded;
 			}
 			set {
-				if (value == this.expanded) return;
+				// Compared with the loaded value, so a stored entry is not left behind.
+				if (value == this.Expanded) return;
 	
 				if (!expandedDict.ContainsKey(this.Id))
 				{

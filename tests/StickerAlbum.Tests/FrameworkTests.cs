@@ -125,6 +125,48 @@ namespace StickerAlbum.Tests
             Frames.RunSeconds(2f);
             Assert.True(suspender.IsBlocked);
             Assert.Null(Find("Kringler"));
+
+            // A loud block that comes back before the shown spinner is silenced keeps it.
+            suspender.Delay(loud);
+            Frames.RunSeconds(2f);
+            suspender.Finish(loud);
+            Frames.RunSeconds(0.2f);
+            suspender.Delay(loud);
+            Frames.RunSeconds(1f);
+            Assert.NotNull(Find("Kringler"));
+        }
+
+        [Fact]
+        public void AnAbortedAnimationStepFinishesOnce()
+        {
+            var step = new QAnimation(new GameObject("Animated").AddComponent<Animation>());
+            var finished = 0;
+            step.Play(() => finished++);
+            step.Abort();
+            Frames.RunSeconds(1f);
+            Assert.Equal(1, finished);
+        }
+
+        [Fact]
+        public void SomeWithoutDuplicatesEndsWhenTheInputRepeatsValues()
+        {
+            var some = System.Threading.Tasks.Task.Run(() => RandomHelper.Some(new[] { 1, 1, 1, 2 }, 3));
+            Assert.True(some.Wait(5000));
+            Assert.Equal(3, some.Result.Length);
+        }
+
+        [Fact]
+        public void AVerticalListScrollsAnItemToTheViewportsEnd()
+        {
+            var scroll = new GameObject("List").AddComponent<UnityEngine.UI.ScrollRect>();
+            scroll.transform.SetParent(new GameObject("Canvas").AddComponent<Canvas>().transform);
+            scroll.viewport = new GameObject("Viewport").AddComponent<RectTransform>();
+            scroll.viewport.sizeDelta = new Vector2(300, 500);
+            scroll.content = new GameObject("Content").AddComponent<RectTransform>();
+            var strategy = new Peldevio.UI.ListView.UnityUIWrapVerticalStrategy(scroll, new Vector2(100, 100));
+
+            // Item 16 is on the sixth line, whose bottom lies 600 down: the content moves up by 100.
+            Assert.Equal(new Vector2(0, 100), strategy.IndexToScrollPosition(16, Peldevio.UI.ListView.ScrollTarget.End));
         }
 
         [Fact]

@@ -69,6 +69,8 @@ namespace Peldevio.Countdown
             ui.SecondsDecadesLabel.color = color;
             ui.SecondsUnitsLabel.color = color;
 
+            // A missing font leaves each label's current font in place, as the mapping does.
+            if (font == null) return;
             ui.SomeDaysLabel.font = font;
             ui.HoursDecadesLabel.font = font;
             ui.HoursUnitsLabel.font = font;

@@ -112,10 +112,19 @@ namespace Peldevio.Hardware
         private void checkForCamera()
         {
             HasCamera = false;
-            // Calls the Android Camera class; this throws where no Java runtime exists.
-            var cameraClass = new AndroidJavaClass("android.hardware.Camera");
-            NumCameras = cameraClass.CallStatic<int>("getNumberOfCameras");
-            // Assigned false first so it reads false if the native call throws.
+            // Calls the Android Camera class; this throws where no Java runtime exists, and then no
+            // camera is reported.
+            try
+            {
+                using (var cameraClass = new AndroidJavaClass("android.hardware.Camera"))
+                {
+                    NumCameras = cameraClass.CallStatic<int>("getNumberOfCameras");
+                }
+            }
+            catch (Exception)
+            {
+                return;
+            }
             HasCamera = NumCameras > 0;
         }
     }

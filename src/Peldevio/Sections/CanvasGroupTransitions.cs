@@ -106,7 +106,7 @@ namespace Peldevio.Sections
 				var transform = canvasGroup.transform;
 				return Q.Script(
 					Q.Delegation(() => transform.localScale = Hide),
-					Q.Tween(transform.DOScale(Vector3.one, duration).SetEase(Ease.InBounce).SetRecyclable())
+					Q.Tween(transform.DOScale(Vector3.one, duration).SetEase(Ease.OutBounce).SetRecyclable())
 				);
 			}
 

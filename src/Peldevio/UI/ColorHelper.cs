@@ -50,11 +50,11 @@ namespace Peldevio.UI
 		/// </summary>
 		public static int Hex(Color color)
 		{
-			// CeilToInt rounds up, so 0.5 becomes 128 and not 127. The masks below keep each
-			// channel to 8 bits.
-			var r = Mathf.CeilToInt(color.r * RgbMax);
-			var g = Mathf.CeilToInt(color.g * RgbMax);
-			var b = Mathf.CeilToInt(color.b * RgbMax);
+			// RoundToInt takes the nearest value, so a channel made from a hex value gives that
+			// value back. The masks below keep each channel to 8 bits.
+			var r = Mathf.RoundToInt(color.r * RgbMax);
+			var g = Mathf.RoundToInt(color.g * RgbMax);
+			var b = Mathf.RoundToInt(color.b * RgbMax);
 			return (r & 0xff) << 16 | (g & 0xff) << 8 | b & 0xff;
 		}
 

@@ -111,6 +111,8 @@ namespace Peldevio.UI
                     return;
                 }
 
+                // A link the pointer moved away from goes back to the default colour first.
+                if (isColored) setLinkColor(coloredLink, DefaultColor);
                 coloredLink = text.textInfo.linkInfo[linkIndex];
                 setLinkColor(coloredLink, isDown ? PressColor : HoverColor);
                 isColored = true;
@@ -138,7 +140,8 @@ namespace Peldevio.UI
         private void setDefaultColor()
         {
             var linkInfos = text.textInfo.linkInfo;
-            for (int i = 0, count = linkInfos.Length; i < count; ++i)
+            // Only the first linkCount entries belong to the current text; the array may be longer.
+            for (int i = 0, count = text.textInfo.linkCount; i < count; ++i)
             {
                 var link = linkInfos[i];
                 setLinkColor(link, DefaultColor);

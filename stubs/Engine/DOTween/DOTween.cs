@@ -21,7 +21,7 @@ namespace DG.Tweening
     public abstract class Tween
     {
         static readonly List<Tween> running = new List<Tween>();
-        internal readonly object target;
+        internal object target;
         internal float duration;
         internal bool nested;
         float elapsed;
@@ -156,6 +156,7 @@ namespace DG.Tweening
     {
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { return t; }
         public static T SetRecyclable<T>(this T t, bool recyclable = true) where T : Tween { return t; }
+        public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
 
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
         {

@@ -34,6 +34,7 @@ namespace TMPro
     /// <summary>No layout is made here, so a text has no characters, meshes or links.</summary>
     public class TMP_TextInfo
     {
+        public int linkCount;
         public TMP_LinkInfo[] linkInfo = new TMP_LinkInfo[0];
         public TMP_CharacterInfo[] characterInfo = new TMP_CharacterInfo[0];
         public TMP_MeshInfo[] meshInfo = new TMP_MeshInfo[0];

@@ -48,6 +48,7 @@ namespace Peldevio.UI.Animation
                     Group
                         .DOFade(AlphaIn, imidiateVisibility ? 0f : duration)
                         .SetEase(Ease.OutCubic))
+                .SetTarget(Group)
                 .SetRecyclable();
         }
       

@@ -137,7 +137,7 @@ namespace Peldevio.UI.ListView
             // An empty collection forces empty ranges rather than whatever the Ranger holds.
             if (this.Collection.IsEmpty)
             {
-                UpdateRanges(Range.Empty, Range.Empty);
+                UpdateRanges(Peldevio.Types.Range.Empty, Peldevio.Types.Range.Empty);
             }
             else
             {
@@ -147,11 +147,13 @@ namespace Peldevio.UI.ListView
         }
 
         /// <summary>
-        /// Item view is created on first use for a slot and reused afterwards.
+        /// Item view is created on first use for a slot and reused afterwards. The engine's null
+        /// check is used, since a missing component may be a fake null object in the editor.
         /// </summary>
         private RectTransformItemView<T> ensureItemView(RectTransformSlotView slot)
         {
-            return slot.GetComponent<RectTransformItemView<T>>() ?? AddItemView(slot);
+            var item = slot.GetComponent<RectTransformItemView<T>>();
+            return item != null ? item : AddItemView(slot);
         }
 
     }

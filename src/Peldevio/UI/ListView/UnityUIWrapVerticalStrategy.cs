@@ -50,7 +50,7 @@ namespace Peldevio.UI.ListView
             var result = -IndexToPosition(index);
 
             if (target == ScrollTarget.End)
-                result.y += Area.y + ItemSize.y;
+                result.y -= Area.y - ItemSize.y;
             result.x = 0f;
             return result;
         }
