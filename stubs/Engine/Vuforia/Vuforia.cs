@@ -41,12 +41,11 @@ namespace Vuforia
     public class ObjectTracker
     {
         internal bool started;
-        /// <summary>The data sets created and not destroyed yet.</summary>
-        internal readonly List<DataSet> dataSets = new List<DataSet>();
         public bool Start() { started = true; return true; }
         public void Stop() { started = false; }
-        public DataSet CreateDataSet() { var dataSet = new DataSet(); dataSets.Add(dataSet); return dataSet; }
-        public bool DestroyDataSet(DataSet dataSet, bool destroyTrackables) { return dataSet.trackable == null && dataSets.Remove(dataSet); }
+        public DataSet CreateDataSet() { return new DataSet(); }
+        /// <summary>Only a deactivated data set can be destroyed.</summary>
+        public bool DestroyDataSet(DataSet dataSet, bool destroyTrackables) { return dataSet.trackable == null; }
 
         public bool ActivateDataSet(DataSet dataSet)
         {
