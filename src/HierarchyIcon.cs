@@ -27,13 +27,14 @@
         /// </summary>
         static HierarchyIcon()
         {
-            Dictionary<HierarchyIcon.IconType, string> dictionary = new Dictionary<HierarchyIcon.IconType, string>();
-            dictionary.Add(HierarchyIcon.IconType.Button, "btn");
-            dictionary.Add(HierarchyIcon.IconType.Checkbox, "checkbox");
-            dictionary.Add(HierarchyIcon.IconType.Dropdown, "dropdown");
-            dictionary.Add(HierarchyIcon.IconType.InputField, "input");
-            dictionary.Add(HierarchyIcon.IconType.CloseIcon, "close");
-            HierarchyIcon.Map = dictionary;
+            HierarchyIcon.Map = new Dictionary<HierarchyIcon.IconType, string>
+            {
+                { HierarchyIcon.IconType.Button, "btn" },
+                { HierarchyIcon.IconType.Checkbox, "checkbox" },
+                { HierarchyIcon.IconType.Dropdown, "dropdown" },
+                { HierarchyIcon.IconType.InputField, "input" },
+                { HierarchyIcon.IconType.CloseIcon, "close" }
+            };
         }
         public enum IconType
         {

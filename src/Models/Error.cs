@@ -35,13 +35,11 @@ public sealed class Error
         }
         // Both fields are filled after construction, so message and args are never null, even for
         // other input types.
-        bool flag = this.message == null;
-        if (flag)
+        if (this.message == null)
         {
             this.message = string.Empty;
         }
-        bool flag2 = this.args == null;
-        if (flag2)
+        if (this.args == null)
         {
             this.args = new Dictionary<string, string>();
         }
@@ -54,10 +52,7 @@ public sealed class Error
     public override string ToString()
     {
         // Shows the message and the arg count, not the arg values.
-        string text = "<Error " + this.message;
-        string text2 = " with ";
-        int num = this.args.Count;
-        return text + text2 + num + " args>";
+        return "<Error " + this.message + " with " + this.args.Count + " args>";
     }
 }
 }

@@ -39,9 +39,8 @@ public class Errors : Model
 
     public string error_for(string attribute)
     {
-        bool flag = this.has_errors_for(attribute);
         string result;
-        if (flag)
+        if (this.has_errors_for(attribute))
         {
             // Only the first message is returned; one that is not a string reads as null.
             result = (this.errors_for(attribute)[0] as string);

@@ -53,8 +53,7 @@ public class Group : Model
 
     public void AddSticker(Sticker s)
     {
-        bool flag = this.Stickers == null;
-        if (flag)
+        if (this.Stickers == null)
         {
             this.Stickers = new List<Sticker>();
         }

@@ -64,8 +64,7 @@ public class PackControllerInfo : EventModel
     public void UpdateAmount(int delta)
     {
         // Zero is skipped, so no write happens when nothing changes.
-        bool flag = delta != 0;
-        if (flag)
+        if (delta != 0)
         {
             this["amount"] = this.Amount + delta;
         }

@@ -22,13 +22,11 @@ namespace Challenges.Mappers {
             // fields from the item's own top level.
             Dictionary<string, object> nesting = new Dictionary<string, object> {{"task", data}}; //nest all values under the task key
 
-            ChallengeItem item = new ChallengeItem {
+            return new ChallengeItem {
                 progress = Reader.Lists.Long(data, "progress", new Peldevio.Collections.List<long>(0)),
                 completed = Reader.Bool(data, "completed", false),
                 task = Reader.Nested(nesting, "task", new ChallengeTaskMapper())
             };
-
-            return item;
         }
 
         public Dictionary<string, object> Write(ChallengeItem item) {

@@ -128,30 +128,25 @@ public class Config : Model
     public override void Update(Dictionary<string, object> data)
     {
         base.Update(data);
-        bool flag = data.Has("api");
-        if (flag)
+        if (data.Has("api"))
         {
             // If the value is not a dictionary the cast yields null before it is passed to the
             // constructor.
             this.api = new ApiConfig(data["api"] as Dictionary<string, object>);
         }
-        bool flag2 = data.Has("assets");
-        if (flag2)
+        if (data.Has("assets"))
         {
             this.assets = new AssetsConfig(data["assets"] as Dictionary<string, object>);
         }
-        bool flag3 = data.Has("locales");
-        if (flag3)
+        if (data.Has("locales"))
         {
             this.locales = new LocalesConfig(data["locales"] as Dictionary<string, object>);
         }
-        bool flag4 = data.Has("game_over");
-        if (flag4)
+        if (data.Has("game_over"))
         {
             this.game_over = new GameOverConfig(data["game_over"] as Dictionary<string, object>);
         }
-        bool flag5 = data.Has("features");
-        if (flag5)
+        if (data.Has("features"))
         {
             this.features = new FeaturesConfig(data["features"] as Dictionary<string, object>);
         }

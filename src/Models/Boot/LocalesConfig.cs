@@ -54,8 +54,7 @@ public class LocalesConfig : Model
         // Replaces the raw list from the base update with a string array, which the available
         // getter's cast needs.
         base.Update(data);
-        bool flag = data.Has("available");
-        if (flag)
+        if (data.Has("available"))
         {
             this.available = Reader.Lists.String(data, "available", new List<string>(0)).ToArray();
         }

@@ -18,12 +18,10 @@ public class StickerListCalculator : IAmountCalculator
         stickers.ForEach(delegate(Sticker sticker)
         {
             // Null entries are skipped and not counted.
-            bool flag = sticker == null;
-            if (!flag)
+            if (sticker != null)
             {
                 string key = this.groupUidFromSticker(sticker);
-                bool flag2 = this.amounts.ContainsKey(key);
-                if (flag2)
+                if (this.amounts.ContainsKey(key))
                 {
                     // For example, three stickers with group uid "A" give A = 3.
                     this.amounts[key]++;
@@ -39,9 +37,8 @@ public class StickerListCalculator : IAmountCalculator
     public int GetAmount(string groupUid)
     {
         // Groups with no stickers give 0, not an error.
-        bool flag = this.amounts.ContainsKey(groupUid);
         int result;
-        if (flag)
+        if (this.amounts.ContainsKey(groupUid))
         {
             result = this.amounts[groupUid];
         }

@@ -313,9 +313,7 @@ namespace Scenes.Dashboard.Views.Main
 		private Decor buildPackOutDecor ()
 		{
 			var instance = ViewHelper.AddChild(ui.PackOutDecor.DecorHolder, ui.PackOutDecor.DecorPrefab);
-			var decor = instance.GetComponent<Decor>();
-			
-			return decor;
+			return instance.GetComponent<Decor>();
 		}
 		
 		private void removePackOutDecor (Component decor)

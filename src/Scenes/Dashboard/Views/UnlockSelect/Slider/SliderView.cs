@@ -89,8 +89,7 @@ namespace Scenes.Dashboard.Views.UnlockSelect.Slider {
         }
 
         private void onDragEnd() {
-            var normalizedX = this.normalizedX(focusElement);
-            scrollTo(normalizedX);
+            scrollTo(normalizedX(focusElement));
         }
         
         private void onDragStart() {

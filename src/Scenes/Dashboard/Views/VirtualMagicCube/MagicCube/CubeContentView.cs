@@ -151,8 +151,7 @@ namespace Scenes.Dashboard.Views.VirtualMagicCube.MagicCube
     private IQueueable buildAnimations(List<IContent> cubeContent)
     {
       Parallel showSequences = new Parallel();
-      int count = cubeContent.Count;
-      for (int i = 0, listSize = count; i < listSize; i++)
+      for (int i = 0, listSize = cubeContent.Count; i < listSize; i++)
       {
         Transform showMarker = resolveShowMarker(i);
         Transform startMarker = resolveStartMarker(i);
