@@ -246,10 +246,9 @@ public static class AppConfig {
 
 	public static class DeviceSettings {
 		/// <summary>
-		/// The cast lets the Unity enum value be held in an int const. This is the value that keeps
-		/// the screen from dimming.
+		/// The value that keeps the screen from dimming.
 		/// </summary>
-		public const int ScreenSleepTimeout = (int)UnityEngine.SleepTimeout.NeverSleep;
+		public const int ScreenSleepTimeout = UnityEngine.SleepTimeout.NeverSleep;
 		public const int HighResolutionLimit = 1200;
 	}
 

@@ -1,7 +1,5 @@
 using Peldevio.Sections;
-using Peldevio.Signals;
 using strange.extensions.injector;
-using Utils.Models;
 
 namespace Scenes.Dashboard.Views.Main
 {
@@ -20,7 +18,7 @@ namespace Scenes.Dashboard.Views.Main
 
 		protected override void Init()
 		{
-			EarlyListeners.Register((Signal<ChangedAttributes>)StackController.Info.ChangeSignal, changes =>
+			EarlyListeners.Register(StackController.Info.ChangeSignal, changes =>
 			{
 				if (changes.Has("temp"))
 					updateStickerView();
