@@ -25,13 +25,13 @@ namespace Services
 		[PostConstruct]
 		public void PostConstruct()
 		{
-			Api.Dispatcher.AddSubscriber("unlock_pack", onUnlock);
+			Api.Dispatcher.AddSubscriber(Message.Packs.UnlockPack, onUnlock);
 		}
 
 		public void RedeemCode(string code)
 		{
 			Suspender.Delay(this);
-			Api.Send("unlock_pack", new ApiObject { { "code", code } });
+			Api.Send(Message.Packs.UnlockPack, new ApiObject { { "code", code } });
 		}
 
 		private void onUnlock(ApiResponse response)

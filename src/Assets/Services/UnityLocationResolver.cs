@@ -47,7 +47,7 @@ namespace Assets.Services
 
         public string ManifestPath()
         {
-            return Path.Combine(downloadToPath, "manifest_update.json");
+            return Path.Combine(downloadToPath, AppConfig.Assets.ManifestFile);
         }
 
         public string AssetPath(string name)

@@ -35,8 +35,8 @@ namespace Challenges.Controllers {
             // subscriber below can fire.
             CheckInSignal = new Signal<bool, Error>();
             StatusSignal = new Signal<Peldevio.Collections.List<AchievementStatus>>();
-            Api.Dispatcher.AddSubscriber("challenge_checkin_achievement", processCheckInAchievement);
-            Api.Dispatcher.AddSubscriber("challenge_get_achievement_status", processGetAchievementStatus);
+            Api.Dispatcher.AddSubscriber(Message.Challenge.CheckInAchievement, processCheckInAchievement);
+            Api.Dispatcher.AddSubscriber(Message.Challenge.GetAchievementStatus, processGetAchievementStatus);
         }
 
         // -----------------------------------------------------------
@@ -47,14 +47,14 @@ namespace Challenges.Controllers {
             // Every Delay here must be matched by the Finish in the response processor for the
             // same command.
             Suspender.Delay(this);
-            Api.Send("challenge_checkin_achievement", new ApiObject {
+            Api.Send(Message.Challenge.CheckInAchievement, new ApiObject {
                 {"achievement", achievementUid}
             });
         }
 
         public void GetStatus(Peldevio.Collections.List<string> achievementUids) {
             Suspender.Delay(this);
-            Api.Send("challenge_get_achievement_status", new ApiObject {
+            Api.Send(Message.Challenge.GetAchievementStatus, new ApiObject {
                 {"achievements", achievementUids}
             });
         }

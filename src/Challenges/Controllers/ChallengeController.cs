@@ -32,8 +32,8 @@ namespace Challenges.Controllers {
             Error = new Signal<Error>();
             Info = new ChallengeControllerInfo();
 
-            Api.Dispatcher.AddSubscriber("challenge_get", processGetChallenges);
-            Api.Dispatcher.AddSubscriber("challenge_action", processAction);
+            Api.Dispatcher.AddSubscriber(Message.Challenge.Get, processGetChallenges);
+            Api.Dispatcher.AddSubscriber(Message.Challenge.Action, processAction);
         }
 
         // -----------------------------------------------------------
@@ -43,7 +43,7 @@ namespace Challenges.Controllers {
         public void RequestChallenge(string ChallengeUid = null) {
             // A null or empty uid sends an empty payload, letting the server pick the challenge.
             ApiObject data = string.IsNullOrEmpty(ChallengeUid) ? ApiObject.Empty : new ApiObject {{ "challenge_uid", ChallengeUid }};
-            Api.Send("challenge_get", data);
+            Api.Send(Message.Challenge.Get, data);
         }
 
         /// <summary>
@@ -51,14 +51,14 @@ namespace Challenges.Controllers {
         /// or when the server sends no challenge.
         /// </summary>
         public void Participate() {
-            Api.Send("challenge_action", new ApiObject {
+            Api.Send(Message.Challenge.Action, new ApiObject {
                 {"challenge_uid", Info.current_challenge.uid},
                 {"participate", true}
             });
         }
 
         public void AcceptTerms(bool acceptTerms) {
-            Api.Send("challenge_action", new ApiObject {
+            Api.Send(Message.Challenge.Action, new ApiObject {
                 {"challenge_uid", Info.current_challenge.uid},
                 {"accept_terms", acceptTerms}
             });

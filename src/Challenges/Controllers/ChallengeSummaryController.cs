@@ -27,11 +27,11 @@ namespace Challenges.Controllers {
             Error = new Signal<Error>();
             Info = new ChallengeSummaryInfo();
 
-            Api.Dispatcher.AddSubscriber("challenge_summary", processChallengeSummary);
+            Api.Dispatcher.AddSubscriber(Message.Challenge.Summary, processChallengeSummary);
         }
 
         public void RequestSummary() {
-            Api.Send("challenge_summary", Utils.Remote.ApiObject.Empty);
+            Api.Send(Message.Challenge.Summary, Utils.Remote.ApiObject.Empty);
         }
 
         // MARK: private methods

@@ -32,8 +32,8 @@ namespace Challenges.Controllers {
         public void PostConstruct() {
             CheckInSignal = new Signal<bool, Error>();
             StatusSignal = new Signal<Peldevio.Collections.List<StickerStatus>>();
-            Api.Dispatcher.AddSubscriber("challenge_checkin_sticker", processCheckInSticker);
-            Api.Dispatcher.AddSubscriber("challenge_get_sticker_status", processGetStickerStatus);
+            Api.Dispatcher.AddSubscriber(Message.Challenge.CheckInSticker, processCheckInSticker);
+            Api.Dispatcher.AddSubscriber(Message.Challenge.GetStickerStatus, processGetStickerStatus);
         }
 
         // -----------------------------------------------------------
@@ -44,14 +44,14 @@ namespace Challenges.Controllers {
             // Every Delay here must be matched by the Finish in the response processor for the
             // same command.
             Suspender.Delay(this);
-            Api.Send("challenge_checkin_sticker", new ApiObject {
+            Api.Send(Message.Challenge.CheckInSticker, new ApiObject {
                 {"sticker", stickerId}
             });
         }
 
         public void GetStatus(Peldevio.Collections.List<long> stickerIds) {
             Suspender.Delay(this);
-            Api.Send("challenge_get_sticker_status", new ApiObject {
+            Api.Send(Message.Challenge.GetStickerStatus, new ApiObject {
                 {"stickers", stickerIds}
             });
         }

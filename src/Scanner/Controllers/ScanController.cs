@@ -35,7 +35,7 @@ namespace Scanner.Controllers
 		{
 			ScannedSignal = new Signal ();
 			ErrorSignal = new Signal<Error> ();
-			Api.Dispatcher.AddSubscriber ("scan_object", processScanObject);
+			Api.Dispatcher.AddSubscriber (Message.Scan.Object, processScanObject);
 		}
 
 		public void ScanObject (string uid, ScanContext context)
@@ -43,7 +43,7 @@ namespace Scanner.Controllers
 			// Released in processScanObject, which runs for every scan_object response, error or
 			// not.
 			Suspender.Delay (this);
-			Api.Send ("scan_object", new ApiObject {
+			Api.Send (Message.Scan.Object, new ApiObject {
 				{"object_uid", uid},
 				{"context", context.Name}
 			});

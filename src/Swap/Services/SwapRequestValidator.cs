@@ -18,13 +18,13 @@ namespace Swap.Services
 		{
 			// True while the bid holds fewer than three group rules, so at most three can be
 			// added.
-			return rulesByType(bid, SwapRuleType.Group) < 3;
+			return rulesByType(bid, SwapRuleType.Group) < AppConfig.SwapRequests.MaxGroups;
 		}
 
 		public static bool TakesMoreStickers(Models.SwapRequests.Bid bid)
 		{
 			// True while the bid holds fewer than five sticker rules.
-			return rulesByType(bid, SwapRuleType.Sticker) < 5;
+			return rulesByType(bid, SwapRuleType.Sticker) < AppConfig.SwapRequests.MaxStickers;
 		}
 
 		public static bool TakesEntireStack(Models.SwapRequests.Bid bid)

@@ -41,7 +41,7 @@ namespace Scenes.Dashboard.Views.VirtualMagicCube.MagicCube
     private void loadTextureForSticker(Sticker sticker, IAssetManager assetManager)
     {
       // A group_uid "ABC" with index 4 loads texture "4" from bundle "abc.unity3d".
-      string bundleName = sticker.group_uid.ToLowerInvariant() + ".unity3d";
+      string bundleName = sticker.group_uid.ToLowerInvariant() + AppConfig.Assets.BundleExtension;
       string textureName = sticker.index_in_group.ToString();
 
       assetManager.GetTexture(AssetType.StickerImages, 
