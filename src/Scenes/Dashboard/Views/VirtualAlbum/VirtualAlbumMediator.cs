@@ -198,9 +198,9 @@ namespace Scenes.Dashboard.Views.VirtualAlbum
         private void flipToNext()
         {
             // Forward moves two pages, e.g. from pair 4/5 the next pair is 6/7.
-            Page nextPageB = albumWithPages.Pages.NextPage(currentPageB);
-            Page nextPageA = albumWithPages.Pages.NextPage(nextPageB);
-            flipTo(nextPageB, nextPageA);
+            Page nextPageA = albumWithPages.Pages.NextPage(currentPageB);
+            Page nextPageB = albumWithPages.Pages.NextPage(nextPageA);
+            flipTo(nextPageA, nextPageB);
         }
 
         private void flipToPrevious()

@@ -257,16 +257,16 @@ namespace Scenes.Dashboard.Views.VirtualMagicCube.MagicCube
 
     private StickerView createSticker()
     {
-      GameObject packGo = ui.ContentHolder.AddChild(ui.StickerPrefab);
+      GameObject stickerGo = ui.ContentHolder.AddChild(ui.StickerPrefab);
       // StickerView.Init reads StickerMapping, so the sticker prefab must carry one.
-      StickerView content = packGo.AddComponent<StickerView>();
+      StickerView content = stickerGo.AddComponent<StickerView>();
       content.Init();
       return content;
     }
 
-    private void removeSticker(Component pack)
+    private void removeSticker(Component sticker)
     {
-      pack.gameObject.Destroy();
+      sticker.gameObject.Destroy();
     }
 
     private Decor createDecor()
