@@ -58,7 +58,7 @@ namespace Peldevio.Animation
         {
             // The copy is stored in ownMaterial so OnDestroy can release it; the shared material
             // is never destroyed here.
-            ownMaterial = (Material)Object.Instantiate(image.material);
+            ownMaterial = Object.Instantiate(image.material);
             image.material = ownMaterial;
             return ownMaterial;
         }

@@ -13,7 +13,7 @@ namespace Peldevio.UI
 		/// <summary>
 		/// Create a new Color instance based on 255 based rgba values.
 		/// </summary>
-		public static Color RgbColor(float r, float g, float b, float a = 255f)
+		public static Color RgbColor(float r, float g, float b, float a = RgbMax)
 		{
 			// Each component is divided by 255, so 255 maps to 1. Values outside 0 to 255 are not
 			// clamped.

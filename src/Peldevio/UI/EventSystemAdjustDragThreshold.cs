@@ -17,11 +17,9 @@ namespace Peldevio.UI
         private void updateDragThreshold()
         {
             EventSystem system = GetComponent<EventSystem>();
-            var res = system.pixelDragThreshold;
             // Scales the inspector threshold by density against 96 dpi, e.g. 10 px at 288 dpi
             // becomes 30. If Screen.dpi reports 0 the threshold becomes 0.
-            res = Mathf.RoundToInt((Screen.dpi / ReferenceDpi) * system.pixelDragThreshold);
-            system.pixelDragThreshold = res;
+            system.pixelDragThreshold = Mathf.RoundToInt((Screen.dpi / ReferenceDpi) * system.pixelDragThreshold);
         }
     }
 }

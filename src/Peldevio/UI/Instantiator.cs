@@ -26,7 +26,7 @@ namespace Peldevio.UI
 		/// </summary>
 		public static GameObject FromPrefab(GameObject prefab)
 		{
-			return (GameObject) GameObject.Instantiate(prefab);
+			return GameObject.Instantiate(prefab);
 		}
 
 

@@ -26,7 +26,7 @@ namespace Peldevio.UI
 
         public static GameObject AddChild(this Transform parent, GameObject prefab)
         {
-            var child = (GameObject)UnityEngine.Object.Instantiate(prefab, parent, false);
+            var child = UnityEngine.Object.Instantiate(prefab, parent, false);
             child.transform.localScale = Vector3.one;
             return child;
         }
