@@ -18,8 +18,8 @@ namespace Peldevio.Notifications
 		[Inject] public IAchievementLocalizer AchievementLocalizer { get; set; }
 		public static AchievementView CreateInstance()
 		{
-			GameObject holder = Instantiator.AsPrefab(POPUP_PREFAB);
-			var child = ViewHelper.AddChild(Holder, holder);
+			GameObject prefab = Instantiator.AsPrefab(POPUP_PREFAB);
+			var child = ViewHelper.AddChild(Holder, prefab);
 			return child.AddComponent<AchievementView>();
 		}
 		public void Init(Achievement achievement, bool withConfetti)

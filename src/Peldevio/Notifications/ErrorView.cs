@@ -18,8 +18,8 @@ namespace Peldevio.Notifications
 		{
 			// The prefab is parented under the "Sections" holder before the view component is
 			// added.
-			GameObject holder = Instantiator.AsPrefab(POPUP_PREFAB);
-			var child = ViewHelper.AddChild(Holder, holder);
+			GameObject prefab = Instantiator.AsPrefab(POPUP_PREFAB);
+			var child = ViewHelper.AddChild(Holder, prefab);
 			return child.AddComponent<ErrorView>();
 		}
 		public void Init(Error error)

@@ -14,8 +14,8 @@ namespace Peldevio.Notifications
 		public readonly Signal CloseSignal = new Signal();
 		public static NotificationView CreateInstance()
 		{
-			GameObject holder = Instantiator.AsPrefab(POPUP_PREFAB);
-			var child = ViewHelper.AddChild(Holder, holder);
+			GameObject prefab = Instantiator.AsPrefab(POPUP_PREFAB);
+			var child = ViewHelper.AddChild(Holder, prefab);
 			return child.AddComponent<NotificationView>();
 		}
 		/// <summary>

@@ -22,7 +22,7 @@ namespace Peldevio.Queues
             if (director.isActiveAndEnabled)
             {
                 director.Play();
-                CoroutineStarter.Instance.Add(waitForCrossFadeAndClip());
+                CoroutineStarter.Instance.Add(waitForPlaybackEnd());
             }
             else
             {
@@ -30,7 +30,7 @@ namespace Peldevio.Queues
             }
         }
 
-        private IEnumerator waitForCrossFadeAndClip()
+        private IEnumerator waitForPlaybackEnd()
         {
             // Any stop condition ends the wait, so pausing or destroying the director still
             // finishes the step.

@@ -147,8 +147,8 @@ namespace Peldevio.Sections
 			{
 				var parentRectTransform = transform.parent.GetComponent<RectTransform>();
 				var rect = parentRectTransform.rect;
-				var rectWidth = new Vector3(rect.width, rect.height, 0);
-				return Vector3.Scale(rectWidth, direction);
+				var rectSize = new Vector3(rect.width, rect.height, 0);
+				return Vector3.Scale(rectSize, direction);
 			}
 		}
 
